@@ -1,0 +1,34 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Notifications
+{
+  /// <summary>
+  /// Copies of this struct share the same arrays; each chunk is null until assigned.
+  /// </summary>
+  struct ChunkSet
+  {
+    internal Byte[] Chunk1;
+    internal Byte[] Chunk2;
+    internal Byte[] Chunk3;
+    internal Byte[] Chunk4;
+    internal Byte[] Chunk5;
+    internal Byte[] Chunk6;
+    internal Byte[] Chunk7;
+    internal Byte[] Chunk8;
+  }
+
+  enum ChunkSlot
+  {
+    /// <summary>
+    /// Slot0 is zero, the default of any unset ChunkSlot.
+    /// </summary>
+    Slot0,
+    Slot1,
+    Slot2,
+    Slot3,
+    Slot4,
+    Slot5,
+    Slot6
+  }
+}

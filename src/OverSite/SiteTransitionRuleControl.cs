@@ -1,0 +1,778 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+using c;
+using Notifications;
+using Text;
+
+namespace OverSite
+{
+    public class SiteTransitionRuleControl : UserControl
+    {
+        internal bool isSwapped = true;
+        private SiteDefinition emailRecipients;
+        private EventSuppressor eventSuppressor = new EventSuppressor();
+        private IContainer components;
+        private Panel grpMain;
+        private BetterNumericUpDown numTriggerAfterOffline;
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private Label label4;
+        private BetterNumericUpDown numTriggerBeforeOffline;
+        private Label label5;
+        private Label label6;
+        private Label label7;
+        private CheckBox chkNotifySMS;
+        private CheckBox chkNotifyEmail;
+        private CheckBox chkCSVFile;
+        private CueTextBox txtCSVFilename;
+        private Button btnSelectCSVFile;
+        private Button btnEmailSettings;
+        private Button btnLoadList;
+        private Button btnSaveList;
+        private Button btnEmptyList;
+        private CheckedListBox lstEmailRecipients;
+        private Button btnDeleteEmailRecipient;
+        private StableLabel lblEmailSettings;
+        private GroupBox grpEmailRecipients;
+        private BetterToolTip ttpHints;
+        private Button btnShowEditEmail;
+        private Button btnShowAddEmail;
+        private OpenFileDialog dlgOpen;
+        private AllItemsCheckBox chkSelectAllEmailRecipients;
+        private Button btnTestCSVFile;
+
+        public SiteTransitionRuleControl()
+        {
+            this.InitializeComponent();
+            this.ConfigureEmailSettings((SiteDefinition) null);
+            this.InitEmailRecipientList();
+        }
+
+        private void InitEmailRecipientList()
+        {
+            AllItemsCheckBox itemsCheckBoxEmail = this.chkSelectAllEmailRecipients;
+            itemsCheckBoxEmail.CountHandler = new AllItemsCheckBox.DetailsRequestedHandler(this.GetEmailRecipientCount);
+            itemsCheckBoxEmail.CheckedCountHandler = new AllItemsCheckBox.ActionRequestedHandler(this.GetCheckedEmailRecipientCount);
+            itemsCheckBoxEmail.ResetHandler = new AllItemsCheckBox.ResetRequestedHandler(this.InitEmailRecipientList);
+            itemsCheckBoxEmail.ToolTipText = StringTable.SelectAllToolTip();
+            this.chkSelectAllEmailRecipients.UpdateView(false);
+        }
+
+        internal TransitionRuleSettings Settings
+        {
+            get
+            {
+                return this.GetStateActionControls();
+            }
+            set
+            {
+                if (value == null)
+                    return;
+                this.SetStateActionControls(value);
+            }
+        }
+
+        internal void RefreshToolTips()
+        {
+            this.ttpHints.Active = AppSettings.Instance.ShowContextHelp;
+        }
+
+        /// <summary>
+        /// Clamps to the 0..1000 range that both numeric boxes accept, so assigning their Value
+        /// cannot throw; 90.5 minutes gives 90, 2000 minutes gives 1000, negative gives 0.
+        /// </summary>
+        private int ConvertTimeSpanToMinutes(TimeSpan ts)
+        {
+            if (ts < new TimeSpan(0, 0, 0))
+                return 0;
+            if (ts > new TimeSpan(0, 1000, 0))
+                return 1000;
+            // The cast truncates toward zero, so seconds are dropped rather than rounded.
+            return (int) ts.TotalMinutes;
+        }
+
+        internal bool ValidateRules()
+        {
+            bool flag = true;
+            TransitionRuleSettings offlineSettings = this.GetStateActionControls();
+            if (!offlineSettings.NotifyCSVFile.IsValid())
+            {
+                Dialogs.ShowPopupTooltip((Control) this, StringTable.NotifyCsvFileError(), (Control) this.txtCSVFilename, StringTable.CachedString10(), false);
+                flag = false;
+            }
+            else if (offlineSettings.NotifyEmailRecipientList != null && !offlineSettings.NotifyEmailRecipientList.IsValid())
+            {
+                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerSettingsError(), (Control) this.btnEmptyList, StringTable.CachedString10(), false);
+                flag = false;
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Rebuilds the recipient collection from the list box before returning, so adds, deletes
+        /// and clears made in the list are written into the shared emailRecipients object that the
+        /// returned settings point to.
+        /// </summary>
+        private TransitionRuleSettings GetStateActionControls()
+        {
+            // With no server settings there is nowhere to store recipients, and the list contents
+            // are not carried into the result.
+            if (this.emailRecipients != null)
+            {
+                this.emailRecipients.Recipients.Clear();
+                foreach (Recipient recipient in this.lstEmailRecipients.Items)
+                    this.emailRecipients.Recipients.Add(recipient);
+            }
+            return new TransitionRuleSettings()
+            {
+                TriggerAfterOffline = new TimeSpan(0, (int) this.numTriggerAfterOffline.Value, 0),
+                TriggerBeforeOffline = new TimeSpan(0, (int) this.numTriggerBeforeOffline.Value, 0),
+                NotifySMS = new SuccessOption() { Enabled = this.chkNotifySMS.Checked },
+                NotifyEmail = new FailureOption() { Enabled = this.chkNotifyEmail.Checked },
+                NotifyCSVFile = new FileOption() { Enabled = this.chkCSVFile.Checked, Filename = this.txtCSVFilename.Text.Trim() },
+                NotifyEmailRecipientList = this.emailRecipients
+            };
+        }
+
+        /// <summary>
+        /// isSwapped flips which header reads online and which reads offline, so the same control
+        /// serves both transition directions.
+        /// </summary>
+        private void SetStateActionControls(TransitionRuleSettings state)
+        {
+            this.label2.Text = StringTable.RuleActionHeader() + (this.isSwapped ? StringTable.ClientListOnline() : StringTable.ClientListOffline());
+            this.label6.Text = StringTable.EmailActionHeader() + (this.isSwapped ? StringTable.ClientListOffline() : StringTable.ClientListOnline());
+            this.numTriggerAfterOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.TriggerAfterOffline);
+            this.numTriggerBeforeOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.TriggerBeforeOffline);
+            // Missing options load as unchecked rather than throwing.
+            this.chkNotifySMS.Checked = state.NotifySMS != null && state.NotifySMS.Enabled;
+            this.chkNotifyEmail.Checked = state.NotifyEmail != null && state.NotifyEmail.Enabled;
+            this.chkCSVFile.Checked = state.NotifyCSVFile != null && state.NotifyCSVFile.Enabled;
+            this.txtCSVFilename.Text = state.NotifyCSVFile != null ? state.NotifyCSVFile.Filename : string.Empty;
+            this.ConfigureEmailSettings(state.NotifyEmailRecipientList);
+        }
+
+        /// <summary>
+        /// Clearing first means a null argument leaves an empty list; emailRecipients is kept
+        /// unchanged in that case.
+        /// </summary>
+        private void ConfigureEmailSettings(SiteDefinition settings)
+        {
+            this.lstEmailRecipients.Items.Clear();
+            if (settings != null)
+            {
+                this.emailRecipients = settings;
+                this.lblEmailSettings.Text = this.emailRecipients.ServerName;
+                // Adding items with a check state raises ItemCheck, which would write Enabled back
+                // onto the recipients and refresh the select-all box once per item; suppression
+                // stops that while loading.
+                this.eventSuppressor.Suppressed = true;
+                foreach (Recipient emailRecipient in settings.Recipients)
+                    this.lstEmailRecipients.Items.Add((object) emailRecipient, emailRecipient.Enabled);
+                if (this.lstEmailRecipients.Items.Count > 0)
+                    this.lstEmailRecipients.SelectedIndex = 0;
+                // Suppression must be lifted before returning, or later user clicks would no
+                // longer update Enabled.
+                this.eventSuppressor.Suppressed = false;
+                this.chkSelectAllEmailRecipients.UpdateView(false);
+            }
+            else
+            {
+                this.lblEmailSettings.Text = string.Empty;
+                this.chkSelectAllEmailRecipients.UpdateView(CheckState.Unchecked);
+            }
+        }
+
+        /// <summary>
+        /// The dialog works on the existing object or a fresh one; a cancel leaves emailRecipients
+        /// unchanged, but edits the dialog made to the passed object may already have been applied.
+        /// </summary>
+        private void EditEmailServerSettings(object sender, EventArgs e)
+        {
+            EmailServerSettingsDialog settingsDialog = new EmailServerSettingsDialog();
+            settingsDialog.EmailRecipients = this.emailRecipients ?? new SiteDefinition();
+            if (settingsDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                return;
+            this.emailRecipients = settingsDialog.EmailRecipients;
+            this.lblEmailSettings.Text = this.emailRecipients.ServerName;
+        }
+
+        /// <summary>
+        /// Each SetItemCheckState raises ItemCheck, so this also updates every recipient's Enabled
+        /// flag.
+        /// </summary>
+        private void SetEmailRecipientCheckState(bool setNewState)
+        {
+            CheckState newState = setNewState ? CheckState.Checked : CheckState.Unchecked;
+            for (int index = 0; index < this.lstEmailRecipients.Items.Count; ++index)
+                this.lstEmailRecipients.SetItemCheckState(index, newState);
+        }
+
+        /// <summary>
+        /// ItemCheck fires before the check state changes, so e.NewValue is used instead of reading
+        /// the list box.
+        /// </summary>
+        private void lstEmailRecipients_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (this.eventSuppressor.Suppressed)
+                return;
+            // Items that are not Recipient objects are ignored.
+            Recipient emailRecipient = this.lstEmailRecipients.Items[e.Index] as Recipient;
+            if (emailRecipient == null)
+                return;
+            emailRecipient.Enabled = e.NewValue == CheckState.Checked;
+            this.chkSelectAllEmailRecipients.UpdateView(false);
+        }
+
+        /// <summary>
+        /// Bound to the CSV file browse button; it starts the dialog at the folder and name already
+        /// typed.
+        /// </summary>
+        private void btnLoadList_Click(object sender, EventArgs e)
+        {
+            this.dlgOpen.Filter = StringTable.TextFileFilter();
+            // Path.GetDirectoryName throws on illegal path characters; an unusable path falls back
+            // to an empty start folder and name.
+            try
+            {
+                string path = this.txtCSVFilename.Text.Trim();
+                this.dlgOpen.InitialDirectory = Path.GetDirectoryName(path);
+                this.dlgOpen.FileName = Path.GetFileName(path);
+            }
+            catch (Exception)
+            {
+                this.dlgOpen.InitialDirectory = string.Empty;
+                this.dlgOpen.FileName = string.Empty;
+            }
+            this.dlgOpen.DefaultExt = StringTable.TextFileDefaultExt();
+            this.dlgOpen.RestoreDirectory = true;
+            this.dlgOpen.ValidateNames = true;
+            this.dlgOpen.Title = StringTable.NotifyCsvFileBrowseTitle();
+            if (this.dlgOpen.ShowDialog() != DialogResult.OK)
+                return;
+            string fileName = this.dlgOpen.FileName;
+            if (string.IsNullOrWhiteSpace(fileName))
+                return;
+            this.txtCSVFilename.Text = fileName;
+        }
+
+        /// <summary>
+        /// Bound to the delete button; it removes only the selected recipient after confirmation
+        /// and then reselects the first item so a selection remains.
+        /// </summary>
+        private void btnDeleteEmailRecipient_Click(object sender, EventArgs e)
+        {
+            if (this.lstEmailRecipients.Items.Count > 0)
+            {
+                Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
+                if (selectedItem == null)
+                {
+                    Dialogs.ShowPopupTooltip((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                }
+                else
+                {
+                    if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.DeleteRecipientPrompt() + selectedItem.EmailAddress + StringTable.DeletePromptSuffix()))
+                        return;
+                    this.lstEmailRecipients.Items.Remove((object) selectedItem);
+                    if (this.lstEmailRecipients.Items.Count > 0)
+                        this.lstEmailRecipients.SelectedIndex = 0;
+                    this.chkSelectAllEmailRecipients.UpdateView(false);
+                }
+            }
+            else
+                AppSettings.AutoSelectChildTab(false);
+        }
+
+        /// <summary>
+        /// Bound to the select-all helper's neighbour button; it clears every recipient after
+        /// confirmation.
+        /// </summary>
+        private void btnEmptyList_Click(object sender, EventArgs e)
+        {
+            if (this.lstEmailRecipients.Items.Count > 0)
+            {
+                if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.DeleteAllRecipientsPrompt()))
+                    return;
+                this.lstEmailRecipients.Items.Clear();
+                this.chkSelectAllEmailRecipients.UpdateView(false);
+            }
+            else
+                AppSettings.AutoSelectChildTab(false);
+        }
+
+        /// <summary>
+        /// Bound to the add button; recipients can only be added once server settings exist,
+        /// because GetStateActionControls has nowhere to store them otherwise.
+        /// </summary>
+        private void btnShowAddEmail_Click(object sender, EventArgs e)
+        {
+            if (this.emailRecipients == null)
+            {
+                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+            }
+            else
+            {
+                AddEmailRecipientDialog recipientDialog = new AddEmailRecipientDialog();
+                if (recipientDialog.ShowDialog((IWin32Window) this.FindForm()) != DialogResult.OK)
+                    return;
+                string username = recipientDialog.Username;
+                // Duplicates are rejected using AddressMatcher.StringsAreEqual on every listed
+                // address.
+                if (this.EmailExists(username))
+                {
+                    Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientExistsStart() + username + StringTable.RecipientExistsEnd(), (Control) null, StringTable.CachedString10(), false);
+                }
+                else
+                {
+                    Recipient emailRecipient = new Recipient() { EmailAddress = username };
+                    // Items.Add returns the new index, so the added recipient becomes the
+                    // selection.
+                    this.lstEmailRecipients.SelectedIndex = this.lstEmailRecipients.Items.Add((object) emailRecipient, emailRecipient.Enabled);
+                    this.chkSelectAllEmailRecipients.UpdateView(false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Casts every item to Recipient, so it assumes the list holds only Recipient objects.
+        /// </summary>
+        private bool EmailExists(string username)
+        {
+            foreach (object item in this.lstEmailRecipients.Items)
+            {
+                if (AddressMatcher.StringsAreEqual(((Recipient)item).EmailAddress, true, username))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Bound to the clear button; it drops the server settings and the whole recipient list
+        /// together after confirmation.
+        /// </summary>
+        private void ClearEmailServerSettings(object sender, EventArgs e)
+        {
+            if (this.emailRecipients != null)
+            {
+                if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.ClearEmailServerPrompt()))
+                    return;
+                this.emailRecipients = null;
+                this.lblEmailSettings.Text = string.Empty;
+                this.lstEmailRecipients.Items.Clear();
+                this.chkSelectAllEmailRecipients.UpdateView(false);
+            }
+            else
+                AppSettings.AutoSelectChildTab(false);
+        }
+
+        /// <summary>
+        /// Bound to the test button; it checks the selected address against the current server
+        /// settings and reports the result.
+        /// </summary>
+        private void btnShowEditEmail_Click(object sender, EventArgs e)
+        {
+            if (this.emailRecipients == null)
+            {
+                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+            }
+            else
+            {
+                Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
+                if (selectedItem == null)
+                {
+                    Dialogs.ShowPopupTooltip((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                }
+                else
+                {
+                    // The busy indicator covers the validation call, which may take a while.
+                    BusyIndicator uiHelper = new BusyIndicator(this.FindForm(), false);
+                    string reason;
+                    bool flag = this.emailRecipients.IsValid(selectedItem.EmailAddress, out reason);
+                    uiHelper.Stop();
+                    if (flag)
+                        Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientValidStart() + selectedItem.EmailAddress + StringTable.CachedString100(), (Control) null, StringTable.ResultSuccessTitle(), false, false);
+                    else
+                        Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, (Control) null, StringTable.CachedString10(), false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Bound to the choose button; it sets all recipients checked or unchecked in one step.
+        /// </summary>
+        private void btnEditEmailRecipient_Click(object sender, EventArgs e)
+        {
+            SelectEmailNotifyActionDialog notifyActionDialog = new SelectEmailNotifyActionDialog();
+            if (notifyActionDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                return;
+            this.SetEmailRecipientCheckState(notifyActionDialog.EnableReceive);
+        }
+
+        /// <summary>
+        /// The test passes the inverse of isSwapped as the transition direction; focus moves back
+        /// to the file name when the test fails.
+        /// </summary>
+        private void btnTestCSVFile_Click(object sender, EventArgs e)
+        {
+            FileOption fileOption = new FileOption() { Filename = this.txtCSVFilename.Text.Trim() };
+            if (!fileOption.Test(!this.isSwapped, this.FindForm()))
+                this.txtCSVFilename.Focus();
+        }
+
+        /// <summary>
+        /// Trimming on leave keeps the stored name in line with the trimmed value that the settings
+        /// and the test use.
+        /// </summary>
+        private void txtCSVFilename_Leave(object sender, EventArgs e)
+        {
+            this.txtCSVFilename.Text = this.txtCSVFilename.Text.Trim();
+        }
+
+        private int GetEmailRecipientCount()
+        {
+            return this.lstEmailRecipients.Items.Count;
+        }
+
+        /// <summary>
+        /// Casts every item to Recipient, so it assumes the list holds only Recipient objects.
+        /// </summary>
+        private int GetCheckedEmailRecipientCount()
+        {
+            int count = 0;
+            foreach (object item in this.lstEmailRecipients.Items)
+            {
+                if (((Recipient)item).Enabled)
+                    count++;
+            }
+            return count;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.grpMain = new Panel();
+            this.btnTestCSVFile = new Button();
+            this.chkSelectAllEmailRecipients = new AllItemsCheckBox();
+            this.btnShowAddEmail = new Button();
+            this.btnShowEditEmail = new Button();
+            this.grpEmailRecipients = new GroupBox();
+            this.lblEmailSettings = new StableLabel();
+            this.btnDeleteEmailRecipient = new Button();
+            this.btnEmptyList = new Button();
+            this.lstEmailRecipients = new CheckedListBox();
+            this.btnEmailSettings = new Button();
+            this.btnLoadList = new Button();
+            this.btnSaveList = new Button();
+            this.btnSelectCSVFile = new Button();
+            this.txtCSVFilename = new CueTextBox();
+            this.chkCSVFile = new CheckBox();
+            this.chkNotifyEmail = new CheckBox();
+            this.chkNotifySMS = new CheckBox();
+            this.label7 = new Label();
+            this.label4 = new Label();
+            this.numTriggerBeforeOffline = new BetterNumericUpDown();
+            this.label5 = new Label();
+            this.label6 = new Label();
+            this.label3 = new Label();
+            this.numTriggerAfterOffline = new BetterNumericUpDown();
+            this.label1 = new Label();
+            this.label2 = new Label();
+            this.ttpHints = new BetterToolTip(this.components);
+            this.dlgOpen = new OpenFileDialog();
+            this.grpMain.SuspendLayout();
+            ((ISupportInitialize) this.numTriggerBeforeOffline).BeginInit();
+            ((ISupportInitialize) this.numTriggerAfterOffline).BeginInit();
+            this.SuspendLayout();
+
+            this.grpMain.BorderStyle = BorderStyle.FixedSingle;
+            this.grpMain.Controls.Add(this.btnTestCSVFile);
+            this.grpMain.Controls.Add(this.chkSelectAllEmailRecipients);
+            this.grpMain.Controls.Add(this.btnShowAddEmail);
+            this.grpMain.Controls.Add(this.btnShowEditEmail);
+            this.grpMain.Controls.Add(this.grpEmailRecipients);
+            this.grpMain.Controls.Add(this.lblEmailSettings);
+            this.grpMain.Controls.Add(this.btnDeleteEmailRecipient);
+            this.grpMain.Controls.Add(this.btnEmptyList);
+            this.grpMain.Controls.Add(this.lstEmailRecipients);
+            this.grpMain.Controls.Add(this.btnEmailSettings);
+            this.grpMain.Controls.Add(this.btnLoadList);
+            this.grpMain.Controls.Add(this.btnSaveList);
+            this.grpMain.Controls.Add(this.btnSelectCSVFile);
+            this.grpMain.Controls.Add(this.txtCSVFilename);
+            this.grpMain.Controls.Add(this.chkCSVFile);
+            this.grpMain.Controls.Add(this.chkNotifyEmail);
+            this.grpMain.Controls.Add(this.chkNotifySMS);
+            this.grpMain.Controls.Add(this.label7);
+            this.grpMain.Controls.Add(this.label4);
+            this.grpMain.Controls.Add(this.numTriggerBeforeOffline);
+            this.grpMain.Controls.Add(this.label5);
+            this.grpMain.Controls.Add(this.label6);
+            this.grpMain.Controls.Add(this.label3);
+            this.grpMain.Controls.Add(this.numTriggerAfterOffline);
+            this.grpMain.Controls.Add(this.label1);
+            this.grpMain.Controls.Add(this.label2);
+            this.grpMain.Dock = DockStyle.Fill;
+            this.grpMain.Location = new Point(0, 0);
+            this.grpMain.Name = StringTable.PanelMainName();
+            this.grpMain.Size = new Size(396, 224);
+            this.grpMain.TabIndex = 0;
+
+            this.btnTestCSVFile.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnTestCSVFile.AutoSize = true;
+            this.btnTestCSVFile.Location = new Point(345, 88);
+            this.btnTestCSVFile.Name = StringTable.TestCsvFileButtonName();
+            this.btnTestCSVFile.Size = new Size(38, 23);
+            this.btnTestCSVFile.TabIndex = 15;
+            this.btnTestCSVFile.Text = StringTable.TestButtonText();
+            this.ttpHints.SetToolTip(this.btnTestCSVFile, StringTable.TestCsvFileToolTip());
+            this.btnTestCSVFile.UseVisualStyleBackColor = true;
+            this.btnTestCSVFile.Click += new EventHandler(this.btnTestCSVFile_Click);
+
+            this.chkSelectAllEmailRecipients.AutoSize = true;
+            this.chkSelectAllEmailRecipients.Location = new Point(55, 120);
+            this.chkSelectAllEmailRecipients.Name = StringTable.SelectAllCheckBoxName();
+            this.chkSelectAllEmailRecipients.Size = new Size(108, 17);
+            this.chkSelectAllEmailRecipients.TabIndex = 16;
+            this.chkSelectAllEmailRecipients.Text = StringTable.SelectAllCheckBoxText();
+            this.chkSelectAllEmailRecipients.ThreeState = true;
+            this.ttpHints.SetToolTip(this.chkSelectAllEmailRecipients, StringTable.SelectAllCheckBoxToolTip());
+            this.chkSelectAllEmailRecipients.UseVisualStyleBackColor = true;
+
+            this.btnShowAddEmail.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnShowAddEmail.AutoSize = true;
+            this.btnShowAddEmail.Location = new Point(338, 195);
+            this.btnShowAddEmail.Name = StringTable.ClearEmailServerButtonName();
+            this.btnShowAddEmail.Size = new Size(47, 23);
+            this.btnShowAddEmail.TabIndex = 25;
+            this.btnShowAddEmail.Text = StringTable.ClearEmailServerButtonText();
+            this.ttpHints.SetToolTip(this.btnShowAddEmail, StringTable.ClearEmailServerToolTip());
+            this.btnShowAddEmail.UseVisualStyleBackColor = true;
+            this.btnShowAddEmail.Click += new EventHandler(this.ClearEmailServerSettings);
+
+            this.btnShowEditEmail.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnShowEditEmail.AutoSize = true;
+            this.btnShowEditEmail.Location = new Point(287, 195);
+            this.btnShowEditEmail.Name = StringTable.SetRecipientsButtonName();
+            this.btnShowEditEmail.Size = new Size(47, 23);
+            this.btnShowEditEmail.TabIndex = 24;
+            this.btnShowEditEmail.Text = StringTable.ChooseButtonText();
+            this.ttpHints.SetToolTip(this.btnShowEditEmail, StringTable.SetRecipientsToolTip());
+            this.btnShowEditEmail.UseVisualStyleBackColor = true;
+            this.btnShowEditEmail.Click += new EventHandler(this.btnEditEmailRecipient_Click);
+
+            this.grpEmailRecipients.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.grpEmailRecipients.Location = new Point(15, 60);
+            this.grpEmailRecipients.Name = StringTable.SeparatorName();
+            this.grpEmailRecipients.Size = new Size(364, 2);
+            this.grpEmailRecipients.TabIndex = 8;
+            this.grpEmailRecipients.TabStop = false;
+
+            this.lblEmailSettings.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.lblEmailSettings.Location = new Point(121, 198);
+            this.lblEmailSettings.Name = StringTable.EmailSettingsLabelName();
+            this.lblEmailSettings.Size = new Size(157, 18);
+            this.lblEmailSettings.TabIndex = 23;
+            this.lblEmailSettings.Text = StringTable.EmailSettingsLabelText();
+
+            this.btnDeleteEmailRecipient.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnDeleteEmailRecipient.AutoSize = true;
+            this.btnDeleteEmailRecipient.Location = new Point(272, 116);
+            this.btnDeleteEmailRecipient.Name = StringTable.EmptyListButtonName();
+            this.btnDeleteEmailRecipient.Size = new Size(70, 23);
+            this.btnDeleteEmailRecipient.TabIndex = 19;
+            this.btnDeleteEmailRecipient.Text = StringTable.EmptyListButtonText();
+            this.ttpHints.SetToolTip(this.btnDeleteEmailRecipient, StringTable.EmptyListToolTip());
+            this.btnDeleteEmailRecipient.UseVisualStyleBackColor = true;
+            this.btnDeleteEmailRecipient.Click += new EventHandler(this.btnEmptyList_Click);
+
+            this.btnEmptyList.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.btnEmptyList.AutoSize = true;
+            this.btnEmptyList.Location = new Point(72, 195);
+            this.btnEmptyList.Name = StringTable.EmailSettingsButtonName();
+            this.btnEmptyList.Size = new Size(43, 23);
+            this.btnEmptyList.TabIndex = 22;
+            this.btnEmptyList.Text = StringTable.EmailSettingsButtonText();
+            this.ttpHints.SetToolTip(this.btnEmptyList, StringTable.EmailSettingsToolTip());
+            this.btnEmptyList.UseVisualStyleBackColor = true;
+            this.btnEmptyList.Click += new EventHandler(this.EditEmailServerSettings);
+
+            this.lstEmailRecipients.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.lstEmailRecipients.BorderStyle = BorderStyle.FixedSingle;
+            this.lstEmailRecipients.CheckOnClick = true;
+            this.lstEmailRecipients.FormattingEnabled = true;
+            this.lstEmailRecipients.Items.AddRange(new object[] { StringTable.RecipientListItem1(), StringTable.RecipientListItem2(), StringTable.RecipientListItem3(), StringTable.RecipientListItem4() });
+            this.lstEmailRecipients.Location = new Point(73, 143);
+            this.lstEmailRecipients.Name = StringTable.RecipientListName();
+            this.lstEmailRecipients.Size = new Size(310, 47);
+            this.lstEmailRecipients.TabIndex = 21;
+            this.lstEmailRecipients.ItemCheck += new ItemCheckEventHandler(this.lstEmailRecipients_ItemCheck);
+
+            this.btnEmailSettings.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnEmailSettings.AutoSize = true;
+            this.btnEmailSettings.Location = new Point(345, 116);
+            this.btnEmailSettings.Name = StringTable.TestRecipientButtonName();
+            this.btnEmailSettings.Size = new Size(38, 23);
+            this.btnEmailSettings.TabIndex = 20;
+            this.btnEmailSettings.Text = StringTable.TestButtonText();
+            this.ttpHints.SetToolTip(this.btnEmailSettings, StringTable.TestRecipientToolTip());
+            this.btnEmailSettings.UseVisualStyleBackColor = true;
+            this.btnEmailSettings.Click += new EventHandler(this.btnShowEditEmail_Click);
+
+            this.btnLoadList.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnLoadList.AutoSize = true;
+            this.btnLoadList.Location = new Point(212, 116);
+            this.btnLoadList.Name = StringTable.DeleteRecipientButtonName();
+            this.btnLoadList.Size = new Size(57, 23);
+            this.btnLoadList.TabIndex = 18;
+            this.btnLoadList.Text = StringTable.DeleteButtonText();
+            this.ttpHints.SetToolTip(this.btnLoadList, StringTable.DeleteRecipientToolTip());
+            this.btnLoadList.UseVisualStyleBackColor = true;
+            this.btnLoadList.Click += new EventHandler(this.btnDeleteEmailRecipient_Click);
+
+            this.btnSaveList.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnSaveList.Location = new Point(166, 116);
+            this.btnSaveList.Name = StringTable.AddRecipientButtonName();
+            this.btnSaveList.Size = new Size(40, 23);
+            this.btnSaveList.TabIndex = 17;
+            this.btnSaveList.Text = StringTable.AddButtonText();
+            this.ttpHints.SetToolTip(this.btnSaveList, StringTable.AddRecipientToolTip());
+            this.btnSaveList.UseVisualStyleBackColor = true;
+            this.btnSaveList.Click += new EventHandler(this.btnShowAddEmail_Click);
+
+            this.btnSelectCSVFile.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnSelectCSVFile.AutoSize = true;
+            this.btnSelectCSVFile.Location = new Point(295, 89);
+            this.btnSelectCSVFile.Name = StringTable.BrowseCsvFileButtonName();
+            this.btnSelectCSVFile.Size = new Size(47, 23);
+            this.btnSelectCSVFile.TabIndex = 14;
+            this.btnSelectCSVFile.Text = StringTable.ChooseButtonText();
+            this.ttpHints.SetToolTip(this.btnSelectCSVFile, StringTable.BrowseCsvFileToolTip());
+            this.btnSelectCSVFile.UseVisualStyleBackColor = true;
+            this.btnSelectCSVFile.Click += new EventHandler(this.btnLoadList_Click);
+
+            this.txtCSVFilename.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtCSVFilename.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            this.txtCSVFilename.AutoCompleteSource = AutoCompleteSource.FileSystem;
+            this.txtCSVFilename.CueText = StringTable.CsvFileCueText();
+            this.txtCSVFilename.Location = new Point(151, 90);
+            this.txtCSVFilename.Name = StringTable.CsvFileTextBoxName();
+            this.txtCSVFilename.Size = new Size(134, 20);
+            this.txtCSVFilename.TabIndex = 13;
+            this.ttpHints.SetToolTip(this.txtCSVFilename, StringTable.CsvFileToolTip());
+            this.txtCSVFilename.Leave += new EventHandler(this.txtCSVFilename_Leave);
+
+            this.chkCSVFile.AutoSize = true;
+            this.chkCSVFile.Location = new Point(55, 93);
+            this.chkCSVFile.Name = StringTable.CsvFileCheckBoxName();
+            this.chkCSVFile.Size = new Size(90, 17);
+            this.chkCSVFile.TabIndex = 12;
+            this.chkCSVFile.Text = StringTable.CsvFileCheckBoxText();
+            this.chkCSVFile.UseVisualStyleBackColor = true;
+
+            this.chkNotifyEmail.AutoSize = true;
+            this.chkNotifyEmail.Location = new Point(197, 69);
+            this.chkNotifyEmail.Name = StringTable.NotifyEmailCheckBoxName();
+            this.chkNotifyEmail.Size = new Size(171, 17);
+            this.chkNotifyEmail.TabIndex = 11;
+            this.chkNotifyEmail.Text = StringTable.NotifyEmailCheckBoxText();
+            this.chkNotifyEmail.UseVisualStyleBackColor = true;
+
+            this.chkNotifySMS.AutoSize = true;
+            this.chkNotifySMS.Location = new Point(55, 69);
+            this.chkNotifySMS.Name = StringTable.NotifySmsCheckBoxName();
+            this.chkNotifySMS.Size = new Size(136, 17);
+            this.chkNotifySMS.TabIndex = 10;
+            this.chkNotifySMS.Text = StringTable.NotifySmsCheckBoxText();
+            this.chkNotifySMS.UseVisualStyleBackColor = true;
+
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(12, 69);
+            this.label7.Name = StringTable.ActionLabelName();
+            this.label7.Size = new Size(37, 13);
+            this.label7.TabIndex = 9;
+            this.label7.Text = StringTable.ActionLabelText();
+
+            this.label4.AutoSize = true;
+            this.label4.Location = new Point(278, 37);
+            this.label4.Name = StringTable.BeforeMinutesLabelName();
+            this.label4.Size = new Size(43, 13);
+            this.label4.TabIndex = 7;
+            this.label4.Text = StringTable.MinutesText();
+
+            this.numTriggerBeforeOffline.Location = new Point(228, 33);
+            this.numTriggerBeforeOffline.Maximum = new Decimal(new int[4] { 1000, 0, 0, 0 });
+            this.numTriggerBeforeOffline.Name = StringTable.TriggerBeforeName();
+            this.numTriggerBeforeOffline.Size = new Size(44, 20);
+            this.numTriggerBeforeOffline.TabIndex = 6;
+            this.numTriggerBeforeOffline.TextAlign = HorizontalAlignment.Right;
+            this.numTriggerBeforeOffline.Value = new Decimal(new int[4] { 1, 0, 0, 0 });
+
+            this.label5.AutoSize = true;
+            this.label5.Location = new Point(166, 37);
+            this.label5.Name = StringTable.TriggerBeforeLabelName();
+            this.label5.Size = new Size(56, 13);
+            this.label5.TabIndex = 5;
+            this.label5.Text = StringTable.TriggerLabelText();
+
+            this.label6.AutoSize = true;
+            this.label6.Location = new Point(12, 37);
+            this.label6.Name = StringTable.EmailHeaderLabelName();
+            this.label6.Size = new Size(138, 13);
+            this.label6.TabIndex = 4;
+            this.label6.Text = StringTable.EmailHeaderLabelText();
+
+            this.label3.AutoSize = true;
+            this.label3.Location = new Point(278, 9);
+            this.label3.Name = StringTable.AfterMinutesLabelName();
+            this.label3.Size = new Size(43, 13);
+            this.label3.TabIndex = 3;
+            this.label3.Text = StringTable.MinutesText();
+
+            this.numTriggerAfterOffline.Location = new Point(228, 7);
+            this.numTriggerAfterOffline.Maximum = new Decimal(new int[4] { 1000, 0, 0, 0 });
+            this.numTriggerAfterOffline.Name = StringTable.TriggerAfterName();
+            this.numTriggerAfterOffline.Size = new Size(44, 20);
+            this.numTriggerAfterOffline.TabIndex = 2;
+            this.numTriggerAfterOffline.TextAlign = HorizontalAlignment.Right;
+            this.numTriggerAfterOffline.Value = new Decimal(new int[4] { 1, 0, 0, 0 });
+
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(166, 9);
+            this.label1.Name = StringTable.TriggerAfterLabelName();
+            this.label1.Size = new Size(56, 13);
+            this.label1.TabIndex = 1;
+            this.label1.Text = StringTable.TriggerLabelText();
+
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(12, 9);
+            this.label2.Name = StringTable.RuleHeaderLabelName();
+            this.label2.Size = new Size(75, 13);
+            this.label2.TabIndex = 0;
+            this.label2.Text = StringTable.RuleHeaderLabelText();
+
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(this.grpMain);
+            this.MinimumSize = new Size(396, 224);
+            this.Name = StringTable.SiteTransitionRuleControlName();
+            this.Size = new Size(396, 224);
+            this.grpMain.ResumeLayout(false);
+            this.grpMain.PerformLayout();
+            ((ISupportInitialize) this.numTriggerBeforeOffline).EndInit();
+            ((ISupportInitialize) this.numTriggerAfterOffline).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}
