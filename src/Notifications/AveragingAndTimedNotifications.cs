@@ -115,23 +115,22 @@ namespace Notifications
         internal TransitionRuleSettings(string sNotifyChannelSpec)
         {
             string[] members = sNotifyChannelSpec.Split(new char[] { MEMBER_SEPARATOR });
-            // Splits on MEMBER_SEPARATOR, but Serialize joins with StringTable.MemberSeparator().
-            // The two must stay the same character.
+            // Splits on MEMBER_SEPARATOR, the character Serialize joins with.
             foreach (string memberSpec in sNotifyChannelSpec.Split(new char[] { TransitionRuleSettings.MEMBER_SEPARATOR }))
             {
                 string memberItemName;
                 string memberItemValue;
                 if (KeyValueCodec.GetItemNameValuePair(memberSpec, out memberItemName, out memberItemValue))
                 {
-                    if (memberItemName == StringTable.OldStateTimeName())
+                    if (memberItemName == SPEC_MEMBER_NAME_OldStateTimeSpec)
                     {
                         OldStateTime = KeyValueCodec.ToTimeSpanForm(memberItemValue);
                     }
-                    else if (memberItemName == StringTable.NewStateTimeName())
+                    else if (memberItemName == SPEC_MEMBER_NAME_NewStateTimeSpec)
                     {
                         NewStateTime = KeyValueCodec.ToTimeSpanForm(memberItemValue);
                     }
-                    else if (memberItemName == StringTable.NotifyActionName())
+                    else if (memberItemName == SPEC_MEMBER_NAME_NotificationsList)
                     {
                         NotifyAction ni = NotifyAction.Parse(memberItemValue);
                         if (ni != null)
@@ -170,19 +169,19 @@ namespace Notifications
             // then keeps its MinValue default.
             if (this.OldStateTime >= TimeSpan.Zero)
             {
-                sData += StringTable.OldStateTimeSpec() + KeyValueCodec.FromTimeSpanForm(this.OldStateTime);
+                sData += SPEC_MEMBER_NAME_OldStateTimeSpec + KeyValueCodec.NameValueSeparator + KeyValueCodec.FromTimeSpanForm(this.OldStateTime);
             }
             if (this.NewStateTime >= TimeSpan.Zero)
             {
                 // A separator goes only between members, never before the first.
-                if (!string.IsNullOrEmpty(sData)) { sData += StringTable.MemberSeparator(); }
-                sData += StringTable.NewStateTimeSpec() + KeyValueCodec.FromTimeSpanForm(this.NewStateTime);
+                if (!string.IsNullOrEmpty(sData)) { sData += MEMBER_SEPARATOR; }
+                sData += SPEC_MEMBER_NAME_NewStateTimeSpec + KeyValueCodec.NameValueSeparator + KeyValueCodec.FromTimeSpanForm(this.NewStateTime);
             }
 
             foreach (NotifyAction na in this.EnumerateActions())
             {
-                if (!string.IsNullOrEmpty(sData)) { sData += StringTable.MemberSeparator(); }
-                sData += StringTable.NotifyActionSpec() + na.ToSettingsString();
+                if (!string.IsNullOrEmpty(sData)) { sData += MEMBER_SEPARATOR; }
+                sData += SPEC_MEMBER_NAME_NotificationsList + KeyValueCodec.NameValueSeparator + na.ToSettingsString();
             }
 
             return sData;
@@ -229,7 +228,7 @@ namespace Notifications
         /// </summary>
         internal string ToSettingsString()
         {
-            return KindName() + StringTable.CachedString87() + BuildSettings();
+            return KindName() + KeyValueCodec.NameValueSeparator + BuildSettings();
         }
 
         /// <summary>
@@ -244,19 +243,19 @@ namespace Notifications
 
             if (KeyValueCodec.GetItemNameValuePair(spec, out className, out classInstanceSpec))
             {
-                if (className == StringTable.HistoryLogActionClass())
+                if (className == SuccessOption.ActionName)
                 {
                     na = new SuccessOption(classInstanceSpec);
                 }
-                else if (className == StringTable.TrayActionClass())
+                else if (className == FailureOption.ActionName)
                 {
                     na = new FailureOption(classInstanceSpec);
                 }
-                else if (className == StringTable.SoundActionClass())
+                else if (className == FileOption.ActionName)
                 {
                     na = new FileOption(classInstanceSpec);
                 }
-                else if (className == StringTable.EmailActionClass())
+                else if (className == SiteDefinition.ActionName)
                 {
                     na = new SiteDefinition(classInstanceSpec);
                 }
@@ -267,7 +266,7 @@ namespace Notifications
 
         virtual internal string BuildSettings()
         {
-            return string.Empty + StringTable.EnabledSpec() + this.Enabled.ToString();
+            return string.Empty + SPECVAR__enabled + KeyValueCodec.NameValueSeparator + this.Enabled.ToString();
         }
 
         /// <summary>
@@ -283,7 +282,7 @@ namespace Notifications
                 string fieldValue;
                 if (KeyValueCodec.GetItemNameValuePair(fieldSpec, out fieldName, out fieldValue))
                 {
-                    if (fieldName == StringTable.EnabledName())
+                    if (fieldName == SPECVAR__enabled)
                     {
                         Enabled = bool.Parse(fieldValue);
                     }
@@ -371,11 +370,11 @@ namespace Notifications
                 string fieldValue;
                 if (KeyValueCodec.GetItemNameValuePair(fieldSpec, out fieldName, out fieldValue))
                 {
-                    if (fieldName == StringTable.EnabledName())
+                    if (fieldName == SPECVAR__enabled)
                     {
                         Enabled = bool.Parse(fieldValue);
                     }
-                    else if (fieldName == StringTable.AddressName())
+                    else if (fieldName == SPEC_MEMBER_NAME_Address)
                     {
                         // The address is read through FromAsciiHex and written through ToAsciiHex,
                         // so the two must change together.
@@ -387,7 +386,7 @@ namespace Notifications
 
         internal string ToSettingsString()
         {
-            return StringTable.EnabledSpec() + Enabled.ToString() + StringTable.RecipientAddressSpec() + KeyValueCodec.ToAsciiHex(Address);
+            return SPECVAR__enabled + KeyValueCodec.NameValueSeparator + Enabled.ToString() + SEPARATOR + SPEC_MEMBER_NAME_Address + KeyValueCodec.NameValueSeparator + KeyValueCodec.ToAsciiHex(Address);
         }
 
         override public string ToString()
@@ -422,7 +421,7 @@ namespace Alerts.Actions
         [SpecialName]
         override internal string KindName()
         {
-            return StringTable.TrayActionClass();
+            return ActionName;
         }
 
         internal FailureOption()
@@ -448,7 +447,7 @@ namespace Alerts.Actions
         [SpecialName]
         override internal string KindName()
         {
-            return StringTable.HistoryLogActionClass();
+            return ActionName;
         }
 
         internal SuccessOption()
@@ -486,7 +485,7 @@ namespace Alerts.Actions
         [SpecialName]
         override internal string KindName()
         {
-            return StringTable.SoundActionClass();
+            return ActionName;
         }
 
         internal string SoundFilePath = string.Empty;
@@ -504,7 +503,7 @@ namespace Alerts.Actions
                 string fieldValue;
                 if (KeyValueCodec.GetItemNameValuePair(fieldSpec, out fieldName, out fieldValue))
                 {
-                    if (fieldName == StringTable.SoundFilePathName())
+                    if (fieldName == SPEC_MEMBER_NAME_SoundFilePath)
                     {
                         SoundFilePath = KeyValueCodec.FromAsciiHex(fieldValue);
                     }
@@ -518,8 +517,8 @@ namespace Alerts.Actions
 
             if (!string.IsNullOrWhiteSpace(SoundFilePath))
             {
-                if (!string.IsNullOrWhiteSpace(sData)) { sData += StringTable.FieldSeparator(); }
-                sData += StringTable.SoundFilePathSpec() + KeyValueCodec.ToAsciiHex(SoundFilePath);
+                if (!string.IsNullOrWhiteSpace(sData)) { sData += ItemSeparator; }
+                sData += SPEC_MEMBER_NAME_SoundFilePath + KeyValueCodec.NameValueSeparator + KeyValueCodec.ToAsciiHex(SoundFilePath);
             }
 
             return sData;
@@ -601,7 +600,7 @@ namespace Alerts.Actions
 
             if ((dialogParentControl != null) && !string.IsNullOrWhiteSpace(playSoundErrMsg))
             {
-                Dialogs.CenteredOkInfoMessageBox(dialogParentControl, playSoundErrMsg, null, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(dialogParentControl, playSoundErrMsg, null, StringTable.CachedString10(), false);
             }
 
             return soundAvailable;
@@ -641,7 +640,7 @@ namespace Alerts.Actions
         [SpecialName]
         override internal string KindName()
         {
-            return StringTable.EmailActionClass();
+            return ActionName;
         }
 
         internal string SmtpServer = string.Empty;
@@ -717,27 +716,27 @@ namespace Alerts.Actions
                 string fieldValue;
                 if (KeyValueCodec.GetItemNameValuePair(fieldSpec, out fieldName, out fieldValue))
                 {
-                    if (fieldName == StringTable.SmtpServerName())
+                    if (fieldName == SPEC_MEMBER_NAME_SmtpServer)
                     {
                         SmtpServer = KeyValueCodec.FromAsciiHex(fieldValue);
                     }
-                    else if (fieldName == StringTable.SmtpPortName())
+                    else if (fieldName == SPEC_MEMBER_NAME_SmtpPort)
                     {
                         // int.Parse throws on a non-numeric port, so the whole action fails to
                         // load.
                         SmtpPort = int.Parse(fieldValue);
                     }
-                    else if (fieldName == StringTable.AccountNameName())
+                    else if (fieldName == SPEC_MEMBER_NAME_AccountName)
                     {
                         AccountName = KeyValueCodec.FromAsciiHex(fieldValue);
                     }
-                    else if (fieldName == StringTable.PasswordName())
+                    else if (fieldName == SPEC_MEMBER_NAME_Password)
                     {
                         // The password is read through Decrypt and written through EncryptNotify.
                         // The two must stay a matching pair.
                         Password = EnumFormatter.Decrypt(fieldValue);
                     }
-                    else if (fieldName == StringTable.RecipientName())
+                    else if (fieldName == SPEC_MEMBER_NAME_EmailRecipientsList)
                     {
                         // Recipients keep their stored order, and each may repeat.
                         Recipients.Add(new Recipient(fieldValue));
@@ -752,21 +751,21 @@ namespace Alerts.Actions
 
             if (!string.IsNullOrWhiteSpace(sData))
             {
-                sData += StringTable.FieldSeparator();
+                sData += ItemSeparator;
             }
-            sData += StringTable.SmtpServerSpec() + KeyValueCodec.ToAsciiHex(this.SmtpServer);
+            sData += SPEC_MEMBER_NAME_SmtpServer + KeyValueCodec.NameValueSeparator + KeyValueCodec.ToAsciiHex(this.SmtpServer);
 
             // A port outside 1..10000 is still written as-is. It is only rejected later by
             // HasValidSettings.
-            sData += StringTable.SmtpPortSpec() + this.SmtpPort;
+            sData += ItemSeparator + SPEC_MEMBER_NAME_SmtpPort + KeyValueCodec.NameValueSeparator + this.SmtpPort;
 
-            sData += StringTable.AccountNameSpec() + KeyValueCodec.ToAsciiHex(this.AccountName);
+            sData += ItemSeparator + SPEC_MEMBER_NAME_AccountName + KeyValueCodec.NameValueSeparator + KeyValueCodec.ToAsciiHex(this.AccountName);
 
-            sData += StringTable.PasswordSpec() + EnumFormatter.Encrypt(this.Password);
+            sData += ItemSeparator + SPEC_MEMBER_NAME_Password + KeyValueCodec.NameValueSeparator + EnumFormatter.Encrypt(this.Password);
 
             foreach (Recipient rpObj in this.Recipients)
             {
-                sData += StringTable.RecipientSpec() + rpObj.ToSettingsString();
+                sData += ItemSeparator + SPEC_MEMBER_NAME_EmailRecipientsList + KeyValueCodec.NameValueSeparator + rpObj.ToSettingsString();
             }
 
             return sData;

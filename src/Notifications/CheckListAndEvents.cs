@@ -24,7 +24,7 @@ namespace Notifications
 
         internal DateTime Timestamp = DateTime.MinValue;
 
-        internal List<Page> Sites = new List<Page>();
+        internal List<Page> Pages = new List<Page>();
 
         internal int SitesPingableLimit = 1; // default
 
@@ -50,10 +50,10 @@ namespace Notifications
         {
             string sData = string.Empty;
 
-            sData += string.Format(StringTable.SitesPingableLimitFormat(), this.SitesPingableLimit);
+            sData += SPEC_MEMBER_NAME_SitesPingableLimit + KeyValueCodec.NameValueSeparator + this.SitesPingableLimit;
 
             int nextIndex = 0;
-            foreach (Page site in Sites)
+            foreach (Page site in Pages)
             {
                 if (site.IsCheckEnabled())
                 {
@@ -72,7 +72,7 @@ namespace Notifications
         [SpecialName]
         internal bool HasPingableSite()
         {
-            return null != this.Sites.Find(item => { return item.IsCheckEnabled(); });
+            return null != this.Pages.Find(item => { return item.IsCheckEnabled(); });
         }
 
         internal PageSet(string m)
@@ -84,15 +84,15 @@ namespace Notifications
                 string memberItemValue;
                 if (KeyValueCodec.GetItemNameValuePair(memberSpec, out memberItemName, out memberItemValue))
                 {
-                    if (memberItemName == StringTable.TimestampName())
+                    if (memberItemName == SPEC_MEMBER_NAME_Timestamp)
                     {
                         Timestamp = KeyValueCodec.DateTimeForParse(memberItemValue);
                     }
-                    else if (memberItemName == StringTable.SiteSpecName())
+                    else if (memberItemName == SPEC_MEMBER_NAME_SiteSpec)
                     {
                         AddSite(new Page(memberItemValue));
                     }
-                    else if (memberItemName == StringTable.SitesPingableLimitName())
+                    else if (memberItemName == SPEC_MEMBER_NAME_SitesPingableLimit)
                     {
                         // int.Parse throws on a non-numeric limit.
                         SitesPingableLimit = int.Parse(memberItemValue);
@@ -103,33 +103,33 @@ namespace Notifications
             // sites gives 3, and 0 with no sites gives 1. An absent member keeps the default of 1.
             if (SitesPingableLimit <= 0)
             {
-                SitesPingableLimit = Math.Max(1, Sites.Count);
+                SitesPingableLimit = Math.Max(1, Pages.Count);
             }
         }
 
         internal string ToSettingsString()
         {
             string sData = string.Empty;
-            sData += StringTable.TimestampSpec() + KeyValueCodec.ToParseableString(this.Timestamp);
+            sData += SPEC_MEMBER_NAME_Timestamp + KeyValueCodec.NameValueSeparator + KeyValueCodec.ToParseableString(this.Timestamp);
 
-            foreach (Page site in Sites)
+            foreach (Page site in Pages)
             {
-                sData += StringTable.SiteSpecPrefix() + site.GetEntrySpec();
+                sData += MEMBER_SEPARATOR + SPEC_MEMBER_NAME_SiteSpec + KeyValueCodec.NameValueSeparator + site.GetEntrySpec();
             }
 
-            sData += StringTable.SitesPingableLimitSpec() + this.SitesPingableLimit;
+            sData += MEMBER_SEPARATOR + SPEC_MEMBER_NAME_SitesPingableLimit + KeyValueCodec.NameValueSeparator + this.SitesPingableLimit;
 
             return sData;
         }
 
         /// <summary>
-        /// Use this rather than Sites.Add, so each Page gets its back reference to the enclosing
+        /// Use this rather than Pages.Add, so each Page gets its back reference to the enclosing
         /// set.
         /// </summary>
         internal void AddSite(Page site)
         {
             site.m_enclosingCheckListAndEvents = this;
-            this.Sites.Add(site);
+            this.Pages.Add(site);
         }
     }
 
@@ -203,24 +203,24 @@ namespace Notifications
         /// <summary>
         /// Values not listed here get an empty label.
         /// </summary>
-        internal static string ToDisplayName(this ChunkSlot e)
+        internal static string DisplayString(this ChunkSlot e)
         {
             switch (e)
             {
-                case ChunkSlot.EntryIsTwoSided:
-                    return StringTable.SortUpDownLong();
-                case ChunkSlot.Entry_UAC_Enabled_OR_Disabled:
-                    return StringTable.SortUacState();
-                case ChunkSlot.Entry_Account_Locked_OR_Not:
-                    return StringTable.SortAccountState();
-                case ChunkSlot.Entry_Account_Password_Expiration:
-                    return StringTable.SortAccountExpiration();
-                case ChunkSlot.Entry_Certificate_Expiration:
-                    return StringTable.SortCertExpiration();
-                case ChunkSlot.Entry_Process_Exists_OR_Not:
-                    return StringTable.SortProcessExists();
-                case ChunkSlot.Entry_File_Exists_OR_Not:
-                    return StringTable.SortFileExists();
+                case ChunkSlot.Undiscovered:
+                    return StringTable.Undiscovered();
+                case ChunkSlot.Discovered:
+                    return StringTable.Discovered();
+                case ChunkSlot.Started:
+                    return StringTable.Started();
+                case ChunkSlot.Restored:
+                    return StringTable.Restored();
+                case ChunkSlot.Stopped:
+                    return StringTable.Stopped();
+                case ChunkSlot.Suspended:
+                    return StringTable.Suspended();
+                case ChunkSlot.Unrestored:
+                    return StringTable.Unrestored();
                 default:
                     return string.Empty;
             }
@@ -264,7 +264,7 @@ namespace Alerts.Actions
                 string fieldValue;
                 if (KeyValueCodec.GetItemNameValuePair(fieldSpec, out fieldName, out fieldValue))
                 {
-                    if (fieldName == StringTable.AvailableName())
+                    if (fieldName == AvailabilityRecord.SPEC_MEMBER_NAME_SrvrNetAvail)
                     {
                         this.m_srvrNetAvail = bool.Parse(fieldValue);
                         return;
@@ -277,7 +277,7 @@ namespace Alerts.Actions
         {
             // The availability flag is appended after the base fields, so the base format must not
             // end with a field that would absorb it.
-            return base.Serialize() + StringTable.AvailableSpec() + this.IsAvailable().ToString();
+            return base.Serialize() + FIELD_SEPARATOR + SPEC_MEMBER_NAME_SrvrNetAvail + KeyValueCodec.NameValueSeparator + this.IsAvailable().ToString();
         }
     }
 

@@ -21,14 +21,14 @@ namespace Notifications
   enum ChunkSlot
   {
     /// <summary>
-    /// Slot0 is zero, the default of any unset ChunkSlot.
+    /// Undiscovered is zero, the default of any unset ChunkSlot.
     /// </summary>
-    Slot0,
-    Slot1,
-    Slot2,
-    Slot3,
-    Slot4,
-    Slot5,
-    Slot6
+    Undiscovered,
+    Discovered,
+    Started,
+    Restored,
+    Stopped,
+    Suspended,
+    Unrestored
   }
 }

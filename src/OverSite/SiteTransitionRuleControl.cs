@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
+using Alerts.Actions;
 using c;
 using Notifications;
 using Text;
@@ -100,14 +101,14 @@ namespace OverSite
         {
             bool flag = true;
             TransitionRuleSettings offlineSettings = this.GetStateActionControls();
-            if (!offlineSettings.NotifyCSVFile.IsValid())
+            if (!offlineSettings.SoundAction.IsValid())
             {
-                Dialogs.ShowPopupTooltip((Control) this, StringTable.NotifyCsvFileError(), (Control) this.txtCSVFilename, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage((Control) this, StringTable.NotifyCsvFileError(), (Control) this.txtCSVFilename, StringTable.CachedString10(), false);
                 flag = false;
             }
-            else if (offlineSettings.NotifyEmailRecipientList != null && !offlineSettings.NotifyEmailRecipientList.IsValid())
+            else if (offlineSettings.EmailAction != null && !offlineSettings.EmailAction.IsValid())
             {
-                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerSettingsError(), (Control) this.btnEmptyList, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage((Control) this, StringTable.EmailServerSettingsError(), (Control) this.btnEmptyList, StringTable.CachedString10(), false);
                 flag = false;
             }
             return flag;
@@ -130,12 +131,12 @@ namespace OverSite
             }
             return new TransitionRuleSettings()
             {
-                TriggerAfterOffline = new TimeSpan(0, (int) this.numTriggerAfterOffline.Value, 0),
-                TriggerBeforeOffline = new TimeSpan(0, (int) this.numTriggerBeforeOffline.Value, 0),
-                NotifySMS = new SuccessOption() { Enabled = this.chkNotifySMS.Checked },
-                NotifyEmail = new FailureOption() { Enabled = this.chkNotifyEmail.Checked },
-                NotifyCSVFile = new FileOption() { Enabled = this.chkCSVFile.Checked, Filename = this.txtCSVFilename.Text.Trim() },
-                NotifyEmailRecipientList = this.emailRecipients
+                OldStateTime = new TimeSpan(0, (int) this.numTriggerAfterOffline.Value, 0),
+                NewStateTime = new TimeSpan(0, (int) this.numTriggerBeforeOffline.Value, 0),
+                HistoryLogAction = new SuccessOption() { Enabled = this.chkNotifySMS.Checked },
+                TrayAction = new FailureOption() { Enabled = this.chkNotifyEmail.Checked },
+                SoundAction = new FileOption() { Enabled = this.chkCSVFile.Checked, SoundFilePath = this.txtCSVFilename.Text.Trim() },
+                EmailAction = this.emailRecipients
             };
         }
 
@@ -147,14 +148,14 @@ namespace OverSite
         {
             this.label2.Text = StringTable.RuleActionHeader() + (this.isSwapped ? StringTable.ClientListOnline() : StringTable.ClientListOffline());
             this.label6.Text = StringTable.EmailActionHeader() + (this.isSwapped ? StringTable.ClientListOffline() : StringTable.ClientListOnline());
-            this.numTriggerAfterOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.TriggerAfterOffline);
-            this.numTriggerBeforeOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.TriggerBeforeOffline);
+            this.numTriggerAfterOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.OldStateTime);
+            this.numTriggerBeforeOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.NewStateTime);
             // Missing options load as unchecked rather than throwing.
-            this.chkNotifySMS.Checked = state.NotifySMS != null && state.NotifySMS.Enabled;
-            this.chkNotifyEmail.Checked = state.NotifyEmail != null && state.NotifyEmail.Enabled;
-            this.chkCSVFile.Checked = state.NotifyCSVFile != null && state.NotifyCSVFile.Enabled;
-            this.txtCSVFilename.Text = state.NotifyCSVFile != null ? state.NotifyCSVFile.Filename : string.Empty;
-            this.ConfigureEmailSettings(state.NotifyEmailRecipientList);
+            this.chkNotifySMS.Checked = state.HistoryLogAction != null && state.HistoryLogAction.Enabled;
+            this.chkNotifyEmail.Checked = state.TrayAction != null && state.TrayAction.Enabled;
+            this.chkCSVFile.Checked = state.SoundAction != null && state.SoundAction.Enabled;
+            this.txtCSVFilename.Text = state.SoundAction != null ? state.SoundAction.SoundFilePath : string.Empty;
+            this.ConfigureEmailSettings(state.EmailAction);
         }
 
         /// <summary>
@@ -167,7 +168,7 @@ namespace OverSite
             if (settings != null)
             {
                 this.emailRecipients = settings;
-                this.lblEmailSettings.Text = this.emailRecipients.ServerName;
+                this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
                 // Adding items with a check state raises ItemCheck, which would write Enabled back
                 // onto the recipients and refresh the select-all box once per item; suppression
                 // stops that while loading.
@@ -199,7 +200,7 @@ namespace OverSite
             if (settingsDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
                 return;
             this.emailRecipients = settingsDialog.EmailRecipients;
-            this.lblEmailSettings.Text = this.emailRecipients.ServerName;
+            this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
         }
 
         /// <summary>
@@ -272,11 +273,11 @@ namespace OverSite
                 Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
                 if (selectedItem == null)
                 {
-                    Dialogs.ShowPopupTooltip((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
                 }
                 else
                 {
-                    if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.DeleteRecipientPrompt() + selectedItem.EmailAddress + StringTable.DeletePromptSuffix()))
+                    if (!MainForm.Instance.Confirm(this.FindForm(), StringTable.DeleteRecipientPrompt() + selectedItem.Address + StringTable.DeletePromptSuffix()))
                         return;
                     this.lstEmailRecipients.Items.Remove((object) selectedItem);
                     if (this.lstEmailRecipients.Items.Count > 0)
@@ -296,7 +297,7 @@ namespace OverSite
         {
             if (this.lstEmailRecipients.Items.Count > 0)
             {
-                if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.DeleteAllRecipientsPrompt()))
+                if (!MainForm.Instance.Confirm(this.FindForm(), StringTable.DeleteAllRecipientsPrompt()))
                     return;
                 this.lstEmailRecipients.Items.Clear();
                 this.chkSelectAllEmailRecipients.UpdateView(false);
@@ -313,7 +314,7 @@ namespace OverSite
         {
             if (this.emailRecipients == null)
             {
-                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
             }
             else
             {
@@ -321,15 +322,15 @@ namespace OverSite
                 if (recipientDialog.ShowDialog((IWin32Window) this.FindForm()) != DialogResult.OK)
                     return;
                 string username = recipientDialog.Username;
-                // Duplicates are rejected using AddressMatcher.StringsAreEqual on every listed
+                // Duplicates are rejected using AddressMatcher.AreEqual on every listed
                 // address.
                 if (this.EmailExists(username))
                 {
-                    Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientExistsStart() + username + StringTable.RecipientExistsEnd(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage((Control) this, StringTable.RecipientExistsStart() + username + StringTable.RecipientExistsEnd(), (Control) null, StringTable.CachedString10(), false);
                 }
                 else
                 {
-                    Recipient emailRecipient = new Recipient() { EmailAddress = username };
+                    Recipient emailRecipient = new Recipient() { Address = username };
                     // Items.Add returns the new index, so the added recipient becomes the
                     // selection.
                     this.lstEmailRecipients.SelectedIndex = this.lstEmailRecipients.Items.Add((object) emailRecipient, emailRecipient.Enabled);
@@ -345,7 +346,7 @@ namespace OverSite
         {
             foreach (object item in this.lstEmailRecipients.Items)
             {
-                if (AddressMatcher.StringsAreEqual(((Recipient)item).EmailAddress, true, username))
+                if (AddressMatcher.AreEqual(((Recipient)item).Address, true, username))
                     return true;
             }
             return false;
@@ -359,7 +360,7 @@ namespace OverSite
         {
             if (this.emailRecipients != null)
             {
-                if (!MainForm.mainForm.Confirm(this.FindForm(), StringTable.ClearEmailServerPrompt()))
+                if (!MainForm.Instance.Confirm(this.FindForm(), StringTable.ClearEmailServerPrompt()))
                     return;
                 this.emailRecipients = null;
                 this.lblEmailSettings.Text = string.Empty;
@@ -378,26 +379,26 @@ namespace OverSite
         {
             if (this.emailRecipients == null)
             {
-                Dialogs.ShowPopupTooltip((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
             }
             else
             {
                 Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
                 if (selectedItem == null)
                 {
-                    Dialogs.ShowPopupTooltip((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
                 }
                 else
                 {
                     // The busy indicator covers the validation call, which may take a while.
                     BusyIndicator uiHelper = new BusyIndicator(this.FindForm(), false);
                     string reason;
-                    bool flag = this.emailRecipients.IsValid(selectedItem.EmailAddress, out reason);
+                    bool flag = this.emailRecipients.TrySendTest(selectedItem.Address, out reason);
                     uiHelper.Stop();
                     if (flag)
-                        Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientValidStart() + selectedItem.EmailAddress + StringTable.CachedString100(), (Control) null, StringTable.ResultSuccessTitle(), false, false);
+                        Dialogs.ShowMessage((Control) this, StringTable.RecipientValidStart() + selectedItem.Address + StringTable.CachedString100(), (Control) null, StringTable.ResultSuccessTitle(), false, false);
                     else
-                        Dialogs.ShowPopupTooltip((Control) this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, (Control) null, StringTable.CachedString10(), false);
+                        Dialogs.ShowMessage((Control) this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, (Control) null, StringTable.CachedString10(), false);
                 }
             }
         }
@@ -419,8 +420,8 @@ namespace OverSite
         /// </summary>
         private void btnTestCSVFile_Click(object sender, EventArgs e)
         {
-            FileOption fileOption = new FileOption() { Filename = this.txtCSVFilename.Text.Trim() };
-            if (!fileOption.Test(!this.isSwapped, this.FindForm()))
+            FileOption fileOption = new FileOption() { SoundFilePath = this.txtCSVFilename.Text.Trim() };
+            if (!fileOption.PlaySound(!this.isSwapped, this.FindForm()))
                 this.txtCSVFilename.Focus();
         }
 

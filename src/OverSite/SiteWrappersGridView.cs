@@ -627,7 +627,7 @@ namespace OverSite
                     }
 
                     this.Update();
-                    busy?.Close();
+                    busy?.Stop();
                     this.OnContentsChanged();
                     return;
                 }
@@ -656,7 +656,7 @@ namespace OverSite
                     }
 
                     this.Update();
-                    busy?.Close();
+                    busy?.Stop();
                     this.OnContentsChanged();
                     return;
                 }

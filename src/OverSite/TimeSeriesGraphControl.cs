@@ -76,7 +76,7 @@ namespace OverSite
         internal void UpdateInfoLabel()
         {
             textBoxLocation.Text = outageItem != null
-                ? outageItem.ServiceComponent + StringTable.Separator() + outageItem.DisruptionSummary()
+                ? outageItem.Name + StringTable.Separator() + outageItem.DisruptionSummary()
                 : string.Empty;
         }
 
@@ -174,7 +174,7 @@ namespace OverSite
 
         internal void ReloadSettings()
         {
-            toolTip.Active = tooltipsOn = AppSettings.BaseSettings.EnableToolTips;
+            toolTip.Active = tooltipsOn = AppSettings.Instance.ShowContextHelp;
             // Redrawing is deferred until the legend checkbox has been synced once, so settings
             // loaded early do not rebuild the chart.
             if( legendSynced )
@@ -250,7 +250,7 @@ namespace OverSite
             area.AxisY.Maximum = chartStart.Date.AddDays( 1 ).ToOADate();
             area.AxisX.IsLabelAutoFit = false;
 
-            bool tooltipsOn = AppSettings.BaseSettings.EnableToolTips;
+            bool tooltipsOn = AppSettings.Instance.ShowContextHelp;
 
             // y axis
             area.AxisY.LabelStyle.Format = StringTable.FormatTimeSeriesYAxisLabel();
@@ -440,8 +440,8 @@ namespace OverSite
         {
             // The test is inclusive at both ends: an entry counts if any part of its date range
             // touches StartDate..EndDate.
-            return logItem.EndEventTime.Date >= StartDate &&
-                logItem.EventTime.Date <= EndDate;
+            return logItem.EndTime().Date >= StartDate &&
+                logItem.StartTime().Date <= EndDate;
         }
 
         // limits the selectable start dates to the logged period
@@ -515,19 +515,19 @@ namespace OverSite
                                 // here, check whether the log start or stop is in
                                 if( periodSelected( @event ) )
                                 {
-                                    var hint = ActivityLabels.DisplayString( @event.EventType );
+                                    var hint = ActivityLabels.DisplayString( @event.Kind );
 
-                                    if( !string.IsNullOrWhiteSpace( @event.Comment ) )
+                                    if( !string.IsNullOrWhiteSpace( @event.Note ) )
                                     {
                                         // The comment is scanned before it is put into the
                                         // tooltip, with 200 passed as the second argument.
-                                        AddressMatcher.Scan( @event.Comment, 200 );
-                                        hint += Environment.NewLine + @event.Comment;
+                                        AddressMatcher.Scan( @event.Note, 200 );
+                                        hint += Environment.NewLine + @event.Note;
                                     }
 
                                     // The end is clipped to chartEnd, so an unfinished event ends
                                     // at the current time on today's column.
-                                    this.addTimeSpans( StringTable.CombinedSeries(), @event.EventType, hint, @event.EventTime, ( @event.EndEventTime < chartEnd ) ? @event.EndEventTime : chartEnd );
+                                    this.addTimeSpans( StringTable.CombinedSeries(), @event.Kind, hint, @event.StartTime(), ( @event.EndTime() < chartEnd ) ? @event.EndTime() : chartEnd );
                                 }
                             }
                         }
@@ -599,7 +599,7 @@ namespace OverSite
                 if( dateTimePickerStart.MinDate > _start )
                 {
                     if( outageItem != null )
-                        AppSettings.log_MessageFormat( string.Format( StringTable.StartBeforeMinDateMessage(), outageItem.ServiceComponent, _start ) + string.Format( StringTable.PickerRangeMessage(), dateTimePickerStart.MinDate, dateTimePickerStart.MaxDate ) );
+                        AppSettings.LogLine( string.Format( StringTable.StartBeforeMinDateMessage(), outageItem.Name, _start ) + string.Format( StringTable.PickerRangeMessage(), dateTimePickerStart.MinDate, dateTimePickerStart.MaxDate ) );
 
                     dateTimePickerStart.MinDate = _start;
                 }
@@ -674,7 +674,7 @@ namespace OverSite
         {
             if( outageItem != null )
             {
-                saveFileDialog.Title = StringTable.SaveTimeSeriesDialogTitle() + outageItem.ServiceComponent + StringTable.SaveTimeSeriesDialogSubtitle();
+                saveFileDialog.Title = StringTable.SaveTimeSeriesDialogTitle() + outageItem.Name + StringTable.SaveTimeSeriesDialogSubtitle();
                 saveFileDialog.RestoreDirectory = true;
                 saveFileDialog.Filter = StringTable.SaveTimeSeriesDialogTextFileFilter();
                 saveFileDialog.FileName = StringTable.SaveTimeSeriesDialogDefaultFilename();
@@ -709,7 +709,7 @@ namespace OverSite
 
                         var status = StringTable.SaveTimeSeriesDialogErrorMessage2() + path + StringTable.CachedString100() + Environment.NewLine + StringTable.SaveTimeSeriesExceptionReason() + ex.Message + StringTable.CachedString100();
 
-                        AppSettings.log_MessageFormat(status);
+                        AppSettings.LogLine(status);
 
                         Dialogs.ShowMessage( this, status, null, StringTable.CachedString10(), false );
                     }
@@ -723,9 +723,9 @@ namespace OverSite
                     {
                         progressMessage.Stop();
 
-                        var status = StringTable.FileExportStarting() + outageItem.ServiceComponent + StringTable.FileExportSaveAs() + path + StringTable.CachedString100();
+                        var status = StringTable.FileExportStarting() + outageItem.Name + StringTable.FileExportSaveAs() + path + StringTable.CachedString100();
 
-                        AppSettings.log_MessageFormat(status);
+                        AppSettings.LogLine(status);
 
                         Dialogs.ShowMessage( this, status, null, StringTable.FileExportedTitle(), false, false );
                     }
@@ -738,7 +738,7 @@ namespace OverSite
         private void saveTimeSeries( StreamWriter destination )
         {
             // CSV
-            destination.WriteLine( StringTable.SaveTimeSeriesHeaderDisruptions() + CurrentTimeline.ServiceComponent );
+            destination.WriteLine( StringTable.SaveTimeSeriesHeaderDisruptions() + CurrentTimeline.Name );
             destination.WriteLine(string.Empty);
 
             // The three commas fill the heading format's separator placeholders, giving four
@@ -753,15 +753,15 @@ namespace OverSite
                     // charted days.
                     foreach( var action in CurrentTimeline.for_period( CurrentTimeline.CurrentLogStart, DateTime.Now ) )
                     {
-                        destination.Write( DateFormatter.DisplayString( action.EventTime ) );
+                        destination.Write( DateFormatter.DisplayString( action.StartTime() ) );
                         destination.Write( ',' );
-                        destination.Write( DateFormatter.DisplayString( action.EndEventTime ) );
+                        destination.Write( DateFormatter.DisplayString( action.EndTime() ) );
                         destination.Write( ',' );
-                        destination.Write( ActivityLabels.DisplayString( action.EventType ) );
+                        destination.Write( ActivityLabels.DisplayString( action.Kind ) );
                         destination.Write( ',' );
                         // The comment is wrapped in the same string on both sides, so commas
                         // inside a comment stay in the fourth column.
-                        destination.WriteLine( StringTable.CachedString313() + action.Comment + StringTable.CachedString313() );
+                        destination.WriteLine( StringTable.CachedString313() + action.Note + StringTable.CachedString313() );
                     }
                 }
             }
