@@ -188,17 +188,22 @@ namespace OverSite
             }
         }
 
-        protected override void OnFormClosing(FormClosingEventArgs e)
+        /// <summary>
+        /// Watchers stop first, so no check reports to a window that is going away.
+        /// </summary>
+        protected override void Dispose(bool disposing)
         {
-            // Watchers stop first, so no check reports to a window that is going away.
-            foreach (SiteNode site in AppSettings.Sites)
+            if (disposing)
             {
-                site.Watcher.Stop();
-                site.Watcher.Checked -= this.OnSiteChecked;
+                foreach (SiteNode site in AppSettings.Sites)
+                {
+                    site.Watcher.Stop();
+                    site.Watcher.Checked -= this.OnSiteChecked;
+                }
+                this.gridSites.DetachSiteHandlers();
+                this.notifyIcon.Dispose();
             }
-            this.gridSites.DetachSiteHandlers();
-            this.notifyIcon.Visible = false;
-            base.OnFormClosing(e);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

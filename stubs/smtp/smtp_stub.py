@@ -4,6 +4,9 @@
 # localhost certificate made by make-cert.sh, requires STARTTLS and then AUTH, accepts any
 # AUTH LOGIN/PLAIN user and password, and stores each message as one .eml file in MAILDIR
 # (written under a hidden temporary name, then renamed, so counting *.eml never sees half a file).
+# Each file: X-Stub-MailFrom, X-Stub-RcptTo, X-Stub-Auth-Login and X-Stub-TLS lines, then the
+# message as received. Give the program the server name "localhost" (Mono does not accept the
+# certificate for "127.0.0.1").
 #
 #   /usr/bin/python3 smtp_stub.py [--port 2525] [--maildir DIR] [--cert-dir /usr/local/share/oversite-smtp]
 #

@@ -16,6 +16,11 @@ MAILDIR=$(cd "$MAILDIR" && pwd)
 LOG=${LOG:-$(dirname "$MAILDIR")/smtp-stub-$PORT.log}
 CERT_DIR=${CERT_DIR:-/usr/local/share/oversite-smtp}
 
+if { exec 3<>"/dev/tcp/127.0.0.1/$PORT"; } 2>/dev/null; then
+    exec 3<&- 3>&-
+    echo "start.sh: port $PORT is already in use" >&2; exit 1
+fi
+
 /usr/bin/python3 -u "$HERE/smtp_stub.py" --port "$PORT" --maildir "$MAILDIR" --cert-dir "$CERT_DIR" \
     </dev/null >"$LOG" 2>&1 &
 pid=$!
