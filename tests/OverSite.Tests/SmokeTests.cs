@@ -12,6 +12,10 @@ namespace OverSite.Tests
             using (var form = new MainForm(AppSettings.SettingsPath))
             {
                 Assert.Single(AppSettings.Sites);
+                UserAnswers.MessageBox(System.Windows.Forms.DialogResult.Yes);
+                Assert.True(form.Confirm(form, "sure?"));
+                UserAnswers.MessageBox(System.Windows.Forms.DialogResult.No);
+                Assert.False(form.Confirm(form, "sure?"));
             }
         }
     }
