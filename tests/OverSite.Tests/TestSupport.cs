@@ -24,8 +24,17 @@ namespace OverSite.Tests
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "settings.txt");
             File.WriteAllLines(path, lines);
+            return Reload(path);
+        }
+
+        /// <summary>
+        /// Loads the file afresh, as a restart of the program would.
+        /// </summary>
+        internal static string Reload(string path)
+        {
             AppSettings.DownRule = new TransitionRuleSettings();
             AppSettings.UpRule = new TransitionRuleSettings();
+            AppSettings.Sites.Clear();
             AppSettings.Load(path);
             return path;
         }
@@ -82,13 +91,25 @@ namespace OverSite.Tests
             return Directory.Exists(Path.Combine(folder, "stubs")) ? folder : FindRoot(Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar)));
         }
 
+        /// <summary>
+        /// A free port below 10000, the highest an e-mail action accepts.
+        /// </summary>
         internal static int FreePort()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint) listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            for (int port = 2526; ; port++)
+            {
+                try
+                {
+                    TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                    listener.Start();
+                    listener.Stop();
+                    return port;
+                }
+                catch (SocketException)
+                {
+                    // In use; the next one.
+                }
+            }
         }
 
         /// <summary>
