@@ -252,7 +252,7 @@ namespace OverSite
             this.notifyIcon.Text = "OverSite";
             this.notifyIcon.Visible = true;
 
-            this.ClientSize = new Size(1180, 800);
+            this.ClientSize = new Size(1180, 840);
             this.Controls.Add(this.splitMain);
             this.Controls.Add(this.toolStrip);
             this.Controls.Add(this.statusStrip);
@@ -262,8 +262,8 @@ namespace OverSite
 
             // Split positions are set once the window has its size, so each part gets the room
             // set here rather than the default half.
-            this.splitMain.SplitterDistance = 250;
-            this.splitBottom.SplitterDistance = this.ClientSize.Width - 440;
+            this.splitMain.SplitterDistance = 240;
+            this.splitBottom.SplitterDistance = this.ClientSize.Width - 520;
         }
     }
 }
