@@ -175,6 +175,15 @@ namespace OverSite
             });
         }
 
+        /// <summary>
+        /// Like a tick in the grid, the change is written to the settings at once.
+        /// </summary>
+        private void SetAllEnabled(bool enabled)
+        {
+            AppSettings.RaiseDataChanged(enabled);
+            AppSettings.Save();
+        }
+
         private void buttonSaveRules_Click(object sender, EventArgs e)
         {
             if (this.ruleDown.ValidateRules() && this.ruleUp.ValidateRules())
@@ -216,8 +225,8 @@ namespace OverSite
             this.ruleDown = new SiteTransitionRuleControl();
             this.ruleUp = new SiteTransitionRuleControl();
             this.toolStrip = new ToolStrip();
-            this.buttonEnableAll = new ToolStripButton("Enable all", null, (s, e) => AppSettings.RaiseDataChanged(true));
-            this.buttonDisableAll = new ToolStripButton("Disable all", null, (s, e) => AppSettings.RaiseDataChanged(false));
+            this.buttonEnableAll = new ToolStripButton("Enable all", null, (s, e) => this.SetAllEnabled(true));
+            this.buttonDisableAll = new ToolStripButton("Disable all", null, (s, e) => this.SetAllEnabled(false));
             this.buttonExpandAll = new ToolStripButton("Expand all", null, (s, e) => this.gridSites.SetAllExpanded(true));
             this.buttonCollapseAll = new ToolStripButton("Collapse all", null, (s, e) => this.gridSites.SetAllExpanded(false));
             this.buttonSaveRules = new ToolStripButton("Save rules", null, this.buttonSaveRules_Click);

@@ -45,7 +45,7 @@ namespace OverSite.Tests
             using (var form = new MainForm(AppSettings.SettingsPath))
             {
                 form.Show();
-                TimeSeriesGraphControl chart = Field<TimeSeriesGraphControl>(form, "chartSite");
+                TimeSeriesGraphControl chart = Reach.Field<TimeSeriesGraphControl>(form, "chartSite");
                 List<Bar> bars = Bars(chart);
 
                 Assert.Same(AppSettings.Sites.Single(), chart.CurrentTimeline);
@@ -78,14 +78,14 @@ namespace OverSite.Tests
             {
                 TimeSeriesGraphControl chart = ShowChart(form, site);
 
-                Field<NumericUpDown>(chart, "numericUpDownDays").Value = 2;
+                Reach.Field<NumericUpDown>(chart, "numericUpDownDays").Value = 2;
                 Assert.Equal((Today.AddDays(-1), Today), (chart.StartDate, chart.EndDate));
                 Assert.Equal(new[] { Today.AddDays(-1), Today }, Bars(chart).Select(b => b.Day).Distinct());
 
                 // A fixed start runs the same count of days forward from the picked day, and a
                 // run that goes on past the last day is cut at its end.
-                Field<CheckBox>(chart, "checkBoxCurrentEnd").Checked = false;
-                Field<DateTimePicker>(chart, "dateTimePickerStart").Value = Today.AddDays(-3);
+                Reach.Field<CheckBox>(chart, "checkBoxCurrentEnd").Checked = false;
+                Reach.Field<DateTimePicker>(chart, "dateTimePickerStart").Value = Today.AddDays(-3);
                 Assert.Equal((Today.AddDays(-3), Today.AddDays(-2)), (chart.StartDate, chart.EndDate));
                 Assert.Equal(new[]
                 {
@@ -94,7 +94,7 @@ namespace OverSite.Tests
                     new Bar(Today.AddDays(-2), TimeSpan.Zero, new TimeSpan(23, 59, 59), Color.LightGreen),
                 }, Bars(chart));
 
-                Field<CheckBox>(chart, "checkBoxCurrentEnd").Checked = true;
+                Reach.Field<CheckBox>(chart, "checkBoxCurrentEnd").Checked = true;
                 Assert.Equal((Today.AddDays(-1), Today), (chart.StartDate, chart.EndDate));
                 Assert.Equal(Today, Bars(chart).Last().Day);
             }
@@ -107,8 +107,8 @@ namespace OverSite.Tests
             using (var form = new Form())
             {
                 TimeSeriesGraphControl chart = ShowChart(form, site);
-                Chart graph = Field<Chart>(chart, "chartOutageGraph");
-                CheckBox showLegend = Field<CheckBox>(chart, "checkBoxShowLegend");
+                Chart graph = Reach.Field<Chart>(chart, "chartOutageGraph");
+                CheckBox showLegend = Reach.Field<CheckBox>(chart, "checkBoxShowLegend");
 
                 showLegend.Checked = false;
                 Assert.Equal(0, graph.Legends.Count);
@@ -128,9 +128,9 @@ namespace OverSite.Tests
             using (var form = new Form())
             {
                 TimeSeriesGraphControl chart = ShowChart(form, site);
-                Chart graph = Field<Chart>(chart, "chartOutageGraph");
-                CheckBox slider = Field<CheckBox>(chart, "checkBoxAutoScroll");
-                CheckBox now = Field<CheckBox>(chart, "checkBoxCurrentEnd");
+                Chart graph = Reach.Field<Chart>(chart, "chartOutageGraph");
+                CheckBox slider = Reach.Field<CheckBox>(chart, "checkBoxAutoScroll");
+                CheckBox now = Reach.Field<CheckBox>(chart, "checkBoxCurrentEnd");
 
                 slider.Checked = true;
                 Assert.True(graph.ChartAreas[0].CursorX.IsUserEnabled);
@@ -160,7 +160,7 @@ namespace OverSite.Tests
             {
                 TimeSeriesGraphControl chart = ShowChart(form, site);
                 // Only today is charted; the export is not limited to it.
-                Field<NumericUpDown>(chart, "numericUpDownDays").Value = 1;
+                Reach.Field<NumericUpDown>(chart, "numericUpDownDays").Value = 1;
                 string saved = null;
                 // Answers left over when a window fails to show must not take another test's.
                 bool clicked = false;
@@ -169,7 +169,7 @@ namespace OverSite.Tests
                 {
                     UserAnswers.Answer(m => !clicked && m.GetType().Name == "MessageBoxForm", m =>
                     {
-                        saved = Field<string>(m, "msgbox_text");
+                        saved = Reach.Field<string>(m, "msgbox_text");
                         m.DialogResult = DialogResult.OK;
                     });
                     f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
@@ -177,7 +177,7 @@ namespace OverSite.Tests
                 });
 
                 DateTime saveTime = DateTime.Now;
-                Field<Button>(chart, "buttonSaveAs").PerformClick();
+                Reach.Field<Button>(chart, "buttonSaveAs").PerformClick();
                 clicked = true;
 
                 Assert.Contains(path, saved);
@@ -205,16 +205,16 @@ namespace OverSite.Tests
             using (var form = new MainForm(AppSettings.SettingsPath))
             {
                 form.Show();
-                TimeSeriesGraphControl chart = Field<TimeSeriesGraphControl>(form, "chartSite");
+                TimeSeriesGraphControl chart = Reach.Field<TimeSeriesGraphControl>(form, "chartSite");
                 string shown = null;
                 bool clicked = false;
                 UserAnswers.Answer(m => !clicked && m.GetType().Name == "MessageBoxForm", m =>
                 {
-                    shown = Field<string>(m, "msgbox_text");
+                    shown = Reach.Field<string>(m, "msgbox_text");
                     m.DialogResult = DialogResult.OK;
                 });
 
-                Field<Button>(chart, "buttonSaveAs").PerformClick();
+                Reach.Field<Button>(chart, "buttonSaveAs").PerformClick();
                 clicked = true;
 
                 Assert.Null(chart.CurrentTimeline);
@@ -271,17 +271,12 @@ namespace OverSite.Tests
             return chart;
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T) owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>
         /// The chart's bars in drawing order: the day, and the times of day each runs from and to.
         /// </summary>
         private static List<Bar> Bars(TimeSeriesGraphControl chart)
         {
-            return Field<Chart>(chart, "chartOutageGraph").Series.SelectMany(s => s.Points.Items)
+            return Reach.Field<Chart>(chart, "chartOutageGraph").Series.SelectMany(s => s.Points.Items)
                 .Select(p => new Bar(DateTime.FromOADate(p.XValue), DateTime.FromOADate(p.YValues[0]).TimeOfDay, DateTime.FromOADate(p.YValues[1]).TimeOfDay, p.Color))
                 .ToList();
         }

@@ -12,11 +12,6 @@ namespace OverSite.Tests
 {
     public class NotificationTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T) owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static TransitionRuleSettings Rule(params NotifyAction[] actions)
         {
             TransitionRuleSettings rule = new TransitionRuleSettings() { OldStateTime = TimeSpan.Zero, NewStateTime = TimeSpan.Zero };
@@ -45,16 +40,16 @@ namespace OverSite.Tests
             string downSpec;
             using (MainForm form = new MainForm(path))
             {
-                Field<SiteTransitionRuleControl>(form, "ruleDown").Settings = down;
-                Field<SiteTransitionRuleControl>(form, "ruleUp").Settings = up;
-                downSpec = Field<SiteTransitionRuleControl>(form, "ruleDown").Settings.Serialize();
-                Field<ToolStripButton>(form, "buttonSaveRules").PerformClick();
+                Reach.Field<SiteTransitionRuleControl>(form, "ruleDown").Settings = down;
+                Reach.Field<SiteTransitionRuleControl>(form, "ruleUp").Settings = up;
+                downSpec = Reach.Field<SiteTransitionRuleControl>(form, "ruleDown").Settings.Serialize();
+                Reach.Field<ToolStripButton>(form, "buttonSaveRules").PerformClick();
             }
 
             TestSettings.Reload(path);
             using (MainForm form = new MainForm(path))
             {
-                Assert.Equal(downSpec, Field<SiteTransitionRuleControl>(form, "ruleDown").Settings.Serialize());
+                Assert.Equal(downSpec, Reach.Field<SiteTransitionRuleControl>(form, "ruleDown").Settings.Serialize());
                 TransitionRuleSettings readDown = AppSettings.DownRule;
                 Assert.Equal(TimeSpan.FromMinutes(3), readDown.OldStateTime);
                 Assert.Equal("/tmp/a¿b=c.wav", readDown.SoundAction.SoundFilePath);
@@ -137,7 +132,7 @@ namespace OverSite.Tests
             {
                 form.Show();
                 bool shown = false;
-                Field<NotifyIcon>(form, "notifyIcon").BalloonTipShown += (sender, e) => shown = true;
+                Reach.Field<NotifyIcon>(form, "notifyIcon").BalloonTipShown += (sender, e) => shown = true;
                 Rule(new FailureOption()).Notify("Alpha", DateTime.Now, false, TimeSpan.Zero);
                 Application.DoEvents();
                 Assert.True(shown);

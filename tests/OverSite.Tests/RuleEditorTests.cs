@@ -41,13 +41,13 @@ namespace OverSite.Tests
 
                 this.AnswerServerDialog("smtp.example.com", 2525, "me", "secret", ok: true);
                 Click(editor, "btnEmptyList");
-                Assert.Equal("smtp.example.com", Get<Label>(editor, "lblEmailSettings").Text);
+                Assert.Equal("smtp.example.com", Reach.Field<Label>(editor, "lblEmailSettings").Text);
                 SiteDefinition mail = editor.Settings.EmailAction;
                 Assert.Equal(new object[] { "smtp.example.com", 2525, "me", "secret" }, new object[] { mail.SmtpServer, mail.SmtpPort, mail.AccountName, mail.Password });
 
                 this.AnswerServerDialog("other.example.com", 25, "you", "x", ok: false);
                 Click(editor, "btnEmptyList");
-                Assert.Equal("smtp.example.com", Get<Label>(editor, "lblEmailSettings").Text);
+                Assert.Equal("smtp.example.com", Reach.Field<Label>(editor, "lblEmailSettings").Text);
                 mail = editor.Settings.EmailAction;
                 Assert.Equal(new object[] { "smtp.example.com", 2525, "me", "secret" }, new object[] { mail.SmtpServer, mail.SmtpPort, mail.AccountName, mail.Password });
             }
@@ -74,7 +74,7 @@ namespace OverSite.Tests
                 Assert.Equal(new[] { "a@example.com", "b@example.com" }, Addresses(editor));
 
                 // Delete takes the selected recipient, not the first one, and only after Yes.
-                Get<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
+                Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
                 this.AnswerMessage(DialogResult.No);
                 Click(editor, "btnLoadList");
                 Assert.Equal(new[] { "a@example.com", "b@example.com" }, Addresses(editor));
@@ -111,7 +111,7 @@ namespace OverSite.Tests
             using (MainForm form = this.Open(Rule(mail)))
             {
                 SiteTransitionRuleControl editor = Editor(form);
-                CheckedListBox list = Get<CheckedListBox>(editor, "lstEmailRecipients");
+                CheckedListBox list = Reach.Field<CheckedListBox>(editor, "lstEmailRecipients");
                 Assert.Equal(CheckState.Indeterminate, SelectAll(editor));
                 list.SetItemChecked(1, true);
                 Assert.Equal(CheckState.Checked, SelectAll(editor));
@@ -139,7 +139,7 @@ namespace OverSite.Tests
                 Click(editor, "btnShowEditEmail");
                 Assert.All(editor.Settings.EmailAction.Recipients, r => Assert.True(r.Enabled));
                 Assert.Equal(CheckState.Checked, SelectAll(editor));
-                Assert.Equal(2, Get<CheckedListBox>(editor, "lstEmailRecipients").CheckedItems.Count);
+                Assert.Equal(2, Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").CheckedItems.Count);
             }
         }
 
@@ -156,14 +156,14 @@ namespace OverSite.Tests
                 this.AnswerMessage(DialogResult.Yes);
                 Click(editor, "btnShowAddEmail");
                 Assert.Null(editor.Settings.EmailAction);
-                Assert.Equal(string.Empty, Get<Label>(editor, "lblEmailSettings").Text);
-                Assert.Empty(Get<CheckedListBox>(editor, "lstEmailRecipients").Items);
+                Assert.Equal(string.Empty, Reach.Field<Label>(editor, "lblEmailSettings").Text);
+                Assert.Empty(Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").Items);
 
                 // With no server there is nowhere to keep a recipient: add says so instead.
                 Shown refused = this.AnswerMessage(DialogResult.OK);
                 Click(editor, "btnSaveList");
                 Assert.True(refused.Seen);
-                Assert.Empty(Get<CheckedListBox>(editor, "lstEmailRecipients").Items);
+                Assert.Empty(Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").Items);
             }
         }
 
@@ -174,7 +174,7 @@ namespace OverSite.Tests
             using (MainForm form = this.Open(Rule(Mail("localhost", smtp.Port, "me@example.com", "a@example.com", "b@example.com"))))
             {
                 SiteTransitionRuleControl editor = Editor(form);
-                Get<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
+                Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
                 Shown report = this.AnswerMessage(DialogResult.OK);
                 Click(editor, "btnEmailSettings");
                 Assert.Equal("Information", report.Kind);
@@ -202,11 +202,11 @@ namespace OverSite.Tests
             using (MainForm form = this.Open())
             {
                 SiteTransitionRuleControl editor = Editor(form);
-                OpenFileDialog dialog = Get<OpenFileDialog>(editor, "dlgOpen");
-                this.Answer(f => f == Get<Form>(dialog, "form"), f =>
+                OpenFileDialog dialog = Reach.Field<OpenFileDialog>(editor, "dlgOpen");
+                this.Answer(f => f == Reach.Field<Form>(dialog, "form"), f =>
                 {
-                    Get<ComboBox>(dialog, "fileNameComboBox").Text = wav;
-                    Get<Button>(dialog, "openSaveButton").PerformClick();
+                    Reach.Field<ComboBox>(dialog, "fileNameComboBox").Text = wav;
+                    Reach.Field<Button>(dialog, "openSaveButton").PerformClick();
                 });
                 Click(editor, "btnSelectCSVFile");
                 Assert.Equal(wav, editor.Settings.SoundAction.SoundFilePath);
@@ -230,8 +230,8 @@ namespace OverSite.Tests
             using (MainForm form = this.Open())
             {
                 SiteTransitionRuleControl editor = Editor(form);
-                Get<CheckBox>(editor, "chkCSVFile").Checked = true;
-                Get<TextBox>(editor, "txtCSVFilename").Text = small;
+                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = true;
+                Reach.Field<TextBox>(editor, "txtCSVFilename").Text = small;
                 TransitionRuleSettings inForce = AppSettings.DownRule;
                 Shown refused = this.AnswerMessage(DialogResult.OK);
                 SaveRules(form);
@@ -239,12 +239,12 @@ namespace OverSite.Tests
                 Assert.Same(inForce, AppSettings.DownRule);
 
                 // Off, the same file does not matter.
-                Get<CheckBox>(editor, "chkCSVFile").Checked = false;
+                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = false;
                 SaveRules(form);
                 Assert.Equal(small, AppSettings.DownRule.SoundAction.SoundFilePath);
 
-                Get<CheckBox>(editor, "chkCSVFile").Checked = true;
-                Get<TextBox>(editor, "txtCSVFilename").Text = large;
+                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = true;
+                Reach.Field<TextBox>(editor, "txtCSVFilename").Text = large;
                 SaveRules(form);
                 Assert.True(AppSettings.DownRule.SoundAction.Enabled);
                 Assert.Equal(large, AppSettings.DownRule.SoundAction.SoundFilePath);
@@ -326,28 +326,17 @@ namespace OverSite.Tests
 
         private static SiteTransitionRuleControl Editor(MainForm form)
         {
-            return Get<SiteTransitionRuleControl>(form, "ruleDown");
-        }
-
-        private static T Get<T>(object owner, string field)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (info != null)
-                    return (T) info.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, field);
+            return Reach.Field<SiteTransitionRuleControl>(form, "ruleDown");
         }
 
         private static void Click(SiteTransitionRuleControl editor, string button)
         {
-            Get<Button>(editor, button).PerformClick();
+            Reach.Field<Button>(editor, button).PerformClick();
         }
 
         private static void SaveRules(MainForm form)
         {
-            Get<ToolStripButton>(form, "buttonSaveRules").PerformClick();
+            Reach.Field<ToolStripButton>(form, "buttonSaveRules").PerformClick();
         }
 
         private static string[] Addresses(SiteTransitionRuleControl editor)
@@ -357,18 +346,18 @@ namespace OverSite.Tests
 
         private static CheckState SelectAll(SiteTransitionRuleControl editor)
         {
-            return Get<AllItemsCheckBox>(editor, "chkSelectAllEmailRecipients").CheckState;
+            return Reach.Field<AllItemsCheckBox>(editor, "chkSelectAllEmailRecipients").CheckState;
         }
 
         private void AnswerServerDialog(string server, int port, string account, string password, bool ok)
         {
             this.Answer(f => f is EmailServerSettingsDialog, f =>
             {
-                Get<TextBox>(f, "txtServer").Text = server;
-                Get<NumericUpDown>(f, "numPort").Value = port;
-                Get<TextBox>(f, "txtAccount").Text = account;
-                Get<TextBox>(f, "txtPassword").Text = password;
-                Get<Button>(f, ok ? "btnOK" : "btnCancel").PerformClick();
+                Reach.Field<TextBox>(f, "txtServer").Text = server;
+                Reach.Field<NumericUpDown>(f, "numPort").Value = port;
+                Reach.Field<TextBox>(f, "txtAccount").Text = account;
+                Reach.Field<TextBox>(f, "txtPassword").Text = password;
+                Reach.Field<Button>(f, ok ? "btnOK" : "btnCancel").PerformClick();
             });
         }
 
@@ -376,8 +365,8 @@ namespace OverSite.Tests
         {
             this.Answer(f => f is AddEmailRecipientDialog, f =>
             {
-                Get<TextBox>(f, "txtAddress").Text = address;
-                Get<Button>(f, "btnOK").PerformClick();
+                Reach.Field<TextBox>(f, "txtAddress").Text = address;
+                Reach.Field<Button>(f, "btnOK").PerformClick();
             });
         }
 
@@ -385,8 +374,8 @@ namespace OverSite.Tests
         {
             this.Answer(f => f is SelectEmailNotifyActionDialog, f =>
             {
-                Get<RadioButton>(f, checkAll ? "rdoCheckAll" : "rdoUncheckAll").Checked = true;
-                Get<Button>(f, "btnOK").PerformClick();
+                Reach.Field<RadioButton>(f, checkAll ? "rdoCheckAll" : "rdoUncheckAll").Checked = true;
+                Reach.Field<Button>(f, "btnOK").PerformClick();
             });
         }
 
@@ -406,8 +395,8 @@ namespace OverSite.Tests
             this.Answer(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 shown.Seen = true;
-                shown.Kind = Get<object>(f, "alert_type").ToString();
-                shown.Text = Get<string>(f, "msgbox_text");
+                shown.Kind = Reach.Field<object>(f, "alert_type").ToString();
+                shown.Text = Reach.Field<string>(f, "msgbox_text");
                 f.DialogResult = button;
             });
             return shown;

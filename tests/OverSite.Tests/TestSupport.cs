@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Notifications;
 using Xunit;
@@ -76,6 +78,25 @@ namespace OverSite.Tests
         internal static void MessageBox(DialogResult button)
         {
             Answer(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = button);
+        }
+    }
+
+    /// <summary>
+    /// Reaches a window's private parts, as a user's clicks would.
+    /// </summary>
+    internal static class Reach
+    {
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T) field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
         }
     }
 
@@ -161,10 +182,12 @@ namespace OverSite.Tests
         {
             this.listener.Prefixes.Add(this.Address);
             this.listener.Start();
-            this.Serve();
+            // On a pool thread, so the test's own thread, which may hold a window's message
+            // loop context, never waits for it.
+            Task.Run(this.Serve);
         }
 
-        private async void Serve()
+        private async Task Serve()
         {
             try
             {
