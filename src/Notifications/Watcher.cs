@@ -55,6 +55,8 @@ namespace Notifications
 
         internal void Start()
         {
+            // The changes already in the log were recorded, and reported, before this start.
+            this.firedFor = this.site.Log.LastOrDefault();
             // The timer is rearmed only when a check ends, so a slow check never overlaps the
             // next one.
             this.timer = new Timer(state => this.Check(), null, TimeSpan.Zero, Timeout.InfiniteTimeSpan);

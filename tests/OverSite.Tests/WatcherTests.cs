@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Notifications;
 using Xunit;
 
@@ -43,6 +44,27 @@ namespace OverSite.Tests
             site.Watcher.Check();
             Assert.Equal(2, site.Log.Count);
             Assert.Single(History(path));
+        }
+
+        [Fact]
+        public void StartedWatcherFiresNothingForChangeAlreadyInLog()
+        {
+            string path = TestSettings.Load("checkInterval=01:00:00", "checkAllowance=00:00:02",
+                "downRule=oldStateTime=00:00:00±newStateTime=00:00:00±notifyAction=HistoryLogNotifyAction=enabled=True",
+                "site=Alpha", TestSettings.Pages(Dead),
+                "log=eventTime=" + KeyValueCodec.ToParseableString(DateTime.UtcNow.AddHours(-2)) + "|Available=True",
+                "log=eventTime=" + KeyValueCodec.ToParseableString(DateTime.UtcNow.AddHours(-1)) + "|Available=False");
+            Watcher watcher = AppSettings.Sites.Single().Watcher;
+            using (ManualResetEventSlim checkedOnce = new ManualResetEventSlim())
+            {
+                // Stopped on the timer's own thread, so no later rearming races the stop.
+                watcher.Checked += (sender, e) => { watcher.Stop(); checkedOnce.Set(); };
+                watcher.Start();
+                Assert.True(checkedOnce.Wait(TimeSpan.FromSeconds(30)));
+            }
+
+            Assert.Equal(2, AppSettings.Sites.Single().Log.Count);
+            Assert.Empty(History(path));
         }
 
         [Fact]
