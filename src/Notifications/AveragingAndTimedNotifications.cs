@@ -576,7 +576,7 @@ namespace Alerts.Actions
                 }
                 else
                 {
-                    using (System.IO.UnmanagedMemoryStream wav = newStateIsUp ? SoundResources.Melancholy() : SoundResources.InformativeOneNoteUp())
+                    using (System.IO.UnmanagedMemoryStream wav = newStateIsUp ? SoundResources.InformativeOneNoteUp() : SoundResources.Melancholy())
                     {
                         using (System.Media.SoundPlayer sp = new System.Media.SoundPlayer(wav))
                         {

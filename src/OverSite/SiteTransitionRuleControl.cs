@@ -195,12 +195,14 @@ namespace OverSite
         /// </summary>
         private void EditEmailServerSettings(object sender, EventArgs e)
         {
-            EmailServerSettingsDialog settingsDialog = new EmailServerSettingsDialog();
-            settingsDialog.EmailRecipients = this.emailRecipients ?? new SiteDefinition();
-            if (settingsDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
-                return;
-            this.emailRecipients = settingsDialog.EmailRecipients;
-            this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
+            using (EmailServerSettingsDialog settingsDialog = new EmailServerSettingsDialog())
+            {
+                settingsDialog.EmailRecipients = this.emailRecipients ?? new SiteDefinition();
+                if (settingsDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                    return;
+                this.emailRecipients = settingsDialog.EmailRecipients;
+                this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
+            }
         }
 
         /// <summary>
@@ -318,10 +320,13 @@ namespace OverSite
             }
             else
             {
-                AddEmailRecipientDialog recipientDialog = new AddEmailRecipientDialog();
-                if (recipientDialog.ShowDialog((IWin32Window) this.FindForm()) != DialogResult.OK)
-                    return;
-                string username = recipientDialog.Username;
+                string username;
+                using (AddEmailRecipientDialog recipientDialog = new AddEmailRecipientDialog())
+                {
+                    if (recipientDialog.ShowDialog((IWin32Window) this.FindForm()) != DialogResult.OK)
+                        return;
+                    username = recipientDialog.Username;
+                }
                 // Duplicates are rejected using AddressMatcher.AreEqual on every listed
                 // address.
                 if (this.EmailExists(username))
@@ -408,10 +413,12 @@ namespace OverSite
         /// </summary>
         private void btnEditEmailRecipient_Click(object sender, EventArgs e)
         {
-            SelectEmailNotifyActionDialog notifyActionDialog = new SelectEmailNotifyActionDialog();
-            if (notifyActionDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
-                return;
-            this.SetEmailRecipientCheckState(notifyActionDialog.EnableReceive);
+            using (SelectEmailNotifyActionDialog notifyActionDialog = new SelectEmailNotifyActionDialog())
+            {
+                if (notifyActionDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                    return;
+                this.SetEmailRecipientCheckState(notifyActionDialog.EnableReceive);
+            }
         }
 
         /// <summary>

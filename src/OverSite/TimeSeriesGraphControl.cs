@@ -760,8 +760,8 @@ namespace OverSite
                         destination.Write( ActivityLabels.DisplayString( action.Kind ) );
                         destination.Write( ',' );
                         // The comment is wrapped in the same string on both sides, so commas
-                        // inside a comment stay in the fourth column.
-                        destination.WriteLine( StringTable.CachedString313() + action.Note + StringTable.CachedString313() );
+                        // inside a comment stay in the fourth column; quotes inside it are doubled.
+                        destination.WriteLine( StringTable.CachedString313() + action.Note.Replace( "\"", "\"\"" ) + StringTable.CachedString313() );
                     }
                 }
             }
