@@ -5,7 +5,6 @@ using System.IO;
 using System.Media;
 using System.Net;
 using System.Net.Mail;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Text;
 using Alerts.Actions;
@@ -36,7 +35,6 @@ namespace Notifications
         /// Checks if both times are set.
         /// </summary>
         /// <returns></returns>
-        [SpecialName]
         internal bool HasBothTimes()
         {
             // Both times must be set before the rule can fire. A zero duration counts as set.
@@ -49,7 +47,6 @@ namespace Notifications
         /// List of all NotifyAction subclasses this TransitionRuleSettings has defined.
         /// </summary>
         /// <returns></returns>
-        [SpecialName]
         internal IEnumerable<NotifyAction> EnumerateActions()
         {
             // This order is also the firing order in Notify. The log line is written first, and
@@ -60,7 +57,6 @@ namespace Notifications
             if (this.EmailAction != null) { yield return this.EmailAction; }
         }
 
-        [SpecialName]
         internal bool IsArmed()
         {
             return ((this.HasBothTimes()) &&
@@ -68,7 +64,6 @@ namespace Notifications
             );
         }
 
-        [SpecialName]
         internal bool HasEnabledAction()
         {
             // E-mail counts only when it has at least one recipient. Any recipient counts here,
@@ -212,7 +207,6 @@ namespace Notifications
         protected const char ItemSeparator = '¿'; // infrequent char to separate fields
         private const string SPECVAR__enabled = "enabled";
 
-        [SpecialName]
         abstract internal string KindName();
         abstract internal void Notify(string desc, System.DateTime oldStateTime, bool newStateIsUp, TimeSpan oldStateTimeSpanInStatus);
 
@@ -320,7 +314,6 @@ namespace Notifications
             return clone;
         }
 
-        [SpecialName]
         virtual internal bool IsValid()
         {
             return true;
@@ -394,7 +387,6 @@ namespace Notifications
             return Address;
         }
 
-        [SpecialName]
         internal bool IsActive()
         {
             // A recipient gets mail only when it is enabled and its address is not blank or
@@ -402,7 +394,6 @@ namespace Notifications
             return Enabled && HasAddress();
         }
 
-        [SpecialName]
         internal bool HasAddress()
         {
             return !string.IsNullOrWhiteSpace(Address);
@@ -418,7 +409,6 @@ namespace Alerts.Actions
     {
         internal const string ActionName = "TrayNotifyAction";
 
-        [SpecialName]
         override internal string KindName()
         {
             return ActionName;
@@ -444,7 +434,6 @@ namespace Alerts.Actions
     {
         internal const string ActionName = "HistoryLogNotifyAction";
 
-        [SpecialName]
         override internal string KindName()
         {
             return ActionName;
@@ -482,7 +471,6 @@ namespace Alerts.Actions
 
         private const string SPEC_MEMBER_NAME_SoundFilePath = "soundFilePath";
 
-        [SpecialName]
         override internal string KindName()
         {
             return ActionName;
@@ -606,7 +594,6 @@ namespace Alerts.Actions
             return soundAvailable;
         }
 
-        [SpecialName]
         override internal bool IsValid()
         {
             bool valid = true;
@@ -637,7 +624,6 @@ namespace Alerts.Actions
         private const string SPEC_MEMBER_NAME_Password = "password";
         private const string SPEC_MEMBER_NAME_EmailRecipientsList = "recipient";
 
-        [SpecialName]
         override internal string KindName()
         {
             return ActionName;
@@ -654,7 +640,6 @@ namespace Alerts.Actions
 
         // access properties
         
-        [SpecialName]
         internal string JoinRecipients()
         {
             string s = string.Empty;
@@ -775,7 +760,6 @@ namespace Alerts.Actions
         /// Is the current setting in Notification Action variables at least minimally valid, all that can be checked withing this action independently.
         /// </summary>
         /// <returns></returns>
-        [SpecialName]
         internal bool HasValidSettings()
         {
             // The password may be empty. Recipients are not checked here; Notify and
@@ -790,13 +774,11 @@ namespace Alerts.Actions
         /// Is at least one email recipient defined.
         /// </summary>
         /// <returns></returns>
-        [SpecialName]
         internal bool HasRecipients()
         {
             return (this.Recipients.Count > 0);
         }
 
-        [SpecialName]
         override internal bool IsValid()
         {
             return HasValidSettings();

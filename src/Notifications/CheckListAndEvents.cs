@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Text;
 
 namespace Notifications
@@ -35,7 +34,6 @@ namespace Notifications
             this.Timestamp = DateTime.Now;
         }
 
-        [SpecialName]
         internal string TimestampTicks()
         {
             return this.Timestamp.Ticks.ToString();
@@ -45,7 +43,6 @@ namespace Notifications
         /// Writes only check-enabled sites, with a marker before the first one. When none qualify,
         /// a no-sites marker is written instead. ToSettingsString, by contrast, writes every site.
         /// </summary>
-        [SpecialName]
         internal string Serialize()
         {
             string sData = string.Empty;
@@ -69,7 +66,6 @@ namespace Notifications
             return sData;
         }
 
-        [SpecialName]
         internal bool HasPingableSite()
         {
             return null != this.Pages.Find(item => { return item.IsCheckEnabled(); });
@@ -148,13 +144,11 @@ namespace Notifications
             this.endTime = end;
         }
 
-        [SpecialName]
         internal DateTime StartTime()
         {
             return this.startTime;
         }
 
-        [SpecialName]
         internal DateTime EndTime()
         {
             return this.endTime;
@@ -239,7 +233,6 @@ namespace Alerts.Actions
 
         readonly bool m_srvrNetAvail;
 
-        [SpecialName]
         internal bool IsAvailable()
         {
             return this.m_srvrNetAvail;
