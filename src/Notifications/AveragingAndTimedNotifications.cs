@@ -109,7 +109,6 @@ namespace Notifications
         /// </summary>
         internal TransitionRuleSettings(string sNotifyChannelSpec)
         {
-            string[] members = sNotifyChannelSpec.Split(new char[] { MEMBER_SEPARATOR });
             // Splits on MEMBER_SEPARATOR, the character Serialize joins with.
             foreach (string memberSpec in sNotifyChannelSpec.Split(new char[] { TransitionRuleSettings.MEMBER_SEPARATOR }))
             {
@@ -269,7 +268,6 @@ namespace Notifications
         /// </summary>
         internal NotifyAction(string specs)
         {
-            string[] fields = specs.Split(new char[] { ItemSeparator });
             foreach (string fieldSpec in specs.Split(new char[] { ItemSeparator }))
             {
                 string fieldName;
@@ -356,7 +354,6 @@ namespace Notifications
 
         internal Recipient(string specs)
         {
-            string[] fields = specs.Split(new char[] { SEPARATOR });
             foreach (string fieldSpec in specs.Split(new char[] { SEPARATOR }))
             {
                 string fieldName;
@@ -484,7 +481,6 @@ namespace Alerts.Actions
 
         internal FileOption(string specs) : base(specs)
         {
-            string[] fields = specs.Split(new char[] { ItemSeparator });
             foreach (string fieldSpec in specs.Split(new char[] { ItemSeparator }))
             {
                 string fieldName;
@@ -694,7 +690,6 @@ namespace Alerts.Actions
 
         internal SiteDefinition(string specs) : base(specs)
         {
-            string[] fields = specs.Split(new char[] { ItemSeparator });
             foreach (string fieldSpec in specs.Split(new char[] { ItemSeparator }))
             {
                 string fieldName;

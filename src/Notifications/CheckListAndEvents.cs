@@ -73,7 +73,6 @@ namespace Notifications
 
         internal PageSet(string m)
         {
-            string[] members = m.Split(new char[] { MEMBER_SEPARATOR });
             foreach (string memberSpec in m.Split(new char[] { PageSet.MEMBER_SEPARATOR }))
             {
                 string memberItemName;
@@ -250,7 +249,6 @@ namespace Alerts.Actions
         /// </summary>
         internal AvailabilityRecord(string existingLevelMarkEventSpec) : base(existingLevelMarkEventSpec)
         {
-            string[] fields = existingLevelMarkEventSpec.Split(new char[] { AvailabilityRecord.FIELD_SEPARATOR });
             foreach (string fieldSpec in existingLevelMarkEventSpec.Split(new char[] { AvailabilityRecord.FIELD_SEPARATOR }))
             {
                 string fieldName;

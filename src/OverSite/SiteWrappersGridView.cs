@@ -429,7 +429,6 @@ namespace OverSite
                 return;
             }
             var wrapper = this.comparableData[e.RowIndex];
-            var cell = this.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
             // Only sites get the child-count tooltip. Pages leave the tooltip empty.
             if (e.ColumnIndex == this.iconsColumn)
@@ -469,8 +468,6 @@ namespace OverSite
             {
                 return;
             }
-            var row = this.Rows[e.RowIndex];
-            var cell = row.Cells[e.ColumnIndex];
             var wrapper = this.comparableData[e.RowIndex];
 
             if (e.ColumnIndex == this.iconsColumn)

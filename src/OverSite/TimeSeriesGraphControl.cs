@@ -393,8 +393,7 @@ namespace OverSite
 
         private void checkBoxAutoScroll_CheckedChanged( object sender, EventArgs e )
         {
-            bool c = checkBoxAutoScroll.Checked;
-            doAutoScrollSemantics( c );
+            doAutoScrollSemantics( checkBoxAutoScroll.Checked );
         }
 
         // control what scroll and end settings are displayed for the selected behaviour
