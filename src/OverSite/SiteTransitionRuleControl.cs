@@ -50,7 +50,7 @@ namespace OverSite
         public SiteTransitionRuleControl()
         {
             this.InitializeComponent();
-            this.ConfigureEmailSettings((SiteDefinition) null);
+            this.ConfigureEmailSettings(null);
             this.InitEmailRecipientList();
         }
 
@@ -103,12 +103,12 @@ namespace OverSite
             TransitionRuleSettings offlineSettings = this.GetStateActionControls();
             if (!offlineSettings.SoundAction.IsValid())
             {
-                Dialogs.ShowMessage((Control) this, StringTable.NotifyCsvFileError(), (Control) this.txtCSVFilename, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.NotifyCsvFileError(), this.txtCSVFilename, StringTable.CachedString10(), false);
                 flag = false;
             }
             else if (offlineSettings.EmailAction != null && !offlineSettings.EmailAction.IsValid())
             {
-                Dialogs.ShowMessage((Control) this, StringTable.EmailServerSettingsError(), (Control) this.btnEmptyList, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.EmailServerSettingsError(), this.btnEmptyList, StringTable.CachedString10(), false);
                 flag = false;
             }
             return flag;
@@ -148,8 +148,8 @@ namespace OverSite
         {
             this.label2.Text = StringTable.RuleActionHeader() + (this.isSwapped ? StringTable.ClientListOnline() : StringTable.ClientListOffline());
             this.label6.Text = StringTable.EmailActionHeader() + (this.isSwapped ? StringTable.ClientListOffline() : StringTable.ClientListOnline());
-            this.numTriggerAfterOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.OldStateTime);
-            this.numTriggerBeforeOffline.Value = (Decimal) this.ConvertTimeSpanToMinutes(state.NewStateTime);
+            this.numTriggerAfterOffline.Value = this.ConvertTimeSpanToMinutes(state.OldStateTime);
+            this.numTriggerBeforeOffline.Value = this.ConvertTimeSpanToMinutes(state.NewStateTime);
             // Missing options load as unchecked rather than throwing.
             this.chkNotifySMS.Checked = state.HistoryLogAction != null && state.HistoryLogAction.Enabled;
             this.chkNotifyEmail.Checked = state.TrayAction != null && state.TrayAction.Enabled;
@@ -174,7 +174,7 @@ namespace OverSite
                 // stops that while loading.
                 this.eventSuppressor.Suppressed = true;
                 foreach (Recipient emailRecipient in settings.Recipients)
-                    this.lstEmailRecipients.Items.Add((object) emailRecipient, emailRecipient.Enabled);
+                    this.lstEmailRecipients.Items.Add(emailRecipient, emailRecipient.Enabled);
                 if (this.lstEmailRecipients.Items.Count > 0)
                     this.lstEmailRecipients.SelectedIndex = 0;
                 // Suppression must be lifted before returning, or later user clicks would no
@@ -198,7 +198,7 @@ namespace OverSite
             using (EmailServerSettingsDialog settingsDialog = new EmailServerSettingsDialog())
             {
                 settingsDialog.EmailRecipients = this.emailRecipients ?? new SiteDefinition();
-                if (settingsDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                if (settingsDialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 this.emailRecipients = settingsDialog.EmailRecipients;
                 this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
@@ -275,13 +275,13 @@ namespace OverSite
                 Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
                 if (selectedItem == null)
                 {
-                    Dialogs.ShowMessage((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage(this, StringTable.NoRecipientSelected(), null, StringTable.CachedString10(), false);
                 }
                 else
                 {
                     if (!MainForm.Instance.Confirm(this.FindForm(), StringTable.DeleteRecipientPrompt() + selectedItem.Address + StringTable.DeletePromptSuffix()))
                         return;
-                    this.lstEmailRecipients.Items.Remove((object) selectedItem);
+                    this.lstEmailRecipients.Items.Remove(selectedItem);
                     if (this.lstEmailRecipients.Items.Count > 0)
                         this.lstEmailRecipients.SelectedIndex = 0;
                     this.chkSelectAllEmailRecipients.UpdateView(false);
@@ -316,14 +316,14 @@ namespace OverSite
         {
             if (this.emailRecipients == null)
             {
-                Dialogs.ShowMessage((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.EmailServerNotConfigured(), null, StringTable.CachedString10(), false);
             }
             else
             {
                 string username;
                 using (AddEmailRecipientDialog recipientDialog = new AddEmailRecipientDialog())
                 {
-                    if (recipientDialog.ShowDialog((IWin32Window) this.FindForm()) != DialogResult.OK)
+                    if (recipientDialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                         return;
                     username = recipientDialog.Username;
                 }
@@ -331,14 +331,14 @@ namespace OverSite
                 // address.
                 if (this.EmailExists(username))
                 {
-                    Dialogs.ShowMessage((Control) this, StringTable.RecipientExistsStart() + username + StringTable.RecipientExistsEnd(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage(this, StringTable.RecipientExistsStart() + username + StringTable.RecipientExistsEnd(), null, StringTable.CachedString10(), false);
                 }
                 else
                 {
                     Recipient emailRecipient = new Recipient() { Address = username };
                     // Items.Add returns the new index, so the added recipient becomes the
                     // selection.
-                    this.lstEmailRecipients.SelectedIndex = this.lstEmailRecipients.Items.Add((object) emailRecipient, emailRecipient.Enabled);
+                    this.lstEmailRecipients.SelectedIndex = this.lstEmailRecipients.Items.Add(emailRecipient, emailRecipient.Enabled);
                     this.chkSelectAllEmailRecipients.UpdateView(false);
                 }
             }
@@ -384,14 +384,14 @@ namespace OverSite
         {
             if (this.emailRecipients == null)
             {
-                Dialogs.ShowMessage((Control) this, StringTable.EmailServerNotConfigured(), (Control) null, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.EmailServerNotConfigured(), null, StringTable.CachedString10(), false);
             }
             else
             {
                 Recipient selectedItem = this.lstEmailRecipients.SelectedItem as Recipient;
                 if (selectedItem == null)
                 {
-                    Dialogs.ShowMessage((Control) this, StringTable.NoRecipientSelected(), (Control) null, StringTable.CachedString10(), false);
+                    Dialogs.ShowMessage(this, StringTable.NoRecipientSelected(), null, StringTable.CachedString10(), false);
                 }
                 else
                 {
@@ -401,9 +401,9 @@ namespace OverSite
                     bool flag = this.emailRecipients.TrySendTest(selectedItem.Address, out reason);
                     uiHelper.Stop();
                     if (flag)
-                        Dialogs.ShowMessage((Control) this, StringTable.RecipientValidStart() + selectedItem.Address + StringTable.CachedString100(), (Control) null, StringTable.ResultSuccessTitle(), false, false);
+                        Dialogs.ShowMessage(this, StringTable.RecipientValidStart() + selectedItem.Address + StringTable.CachedString100(), null, StringTable.ResultSuccessTitle(), false, false);
                     else
-                        Dialogs.ShowMessage((Control) this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, (Control) null, StringTable.CachedString10(), false);
+                        Dialogs.ShowMessage(this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, null, StringTable.CachedString10(), false);
                 }
             }
         }
@@ -415,7 +415,7 @@ namespace OverSite
         {
             using (SelectEmailNotifyActionDialog notifyActionDialog = new SelectEmailNotifyActionDialog())
             {
-                if (notifyActionDialog.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                if (notifyActionDialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 this.SetEmailRecipientCheckState(notifyActionDialog.EnableReceive);
             }
