@@ -14,7 +14,7 @@ namespace OverSite
     public class SiteTransitionRuleControl : UserControl
     {
         internal bool isSwapped = true;
-        private SiteDefinition emailRecipients;
+        private SiteDefinition emailAction;
         private EventSuppressor eventSuppressor = new EventSuppressor();
         private IContainer components;
         private Panel grpMain;
@@ -27,25 +27,25 @@ namespace OverSite
         private Label label5;
         private Label label6;
         private Label label7;
-        private CheckBox chkNotifySMS;
-        private CheckBox chkNotifyEmail;
-        private CheckBox chkCSVFile;
-        private CueTextBox txtCSVFilename;
-        private Button btnSelectCSVFile;
-        private Button btnEmailSettings;
-        private Button btnLoadList;
-        private Button btnSaveList;
-        private Button btnEmptyList;
-        private CheckedListBox lstEmailRecipients;
+        private CheckBox chkHistoryLog;
+        private CheckBox chkTray;
+        private CheckBox chkSound;
+        private CueTextBox txtSoundFile;
+        private Button btnBrowseSoundFile;
+        private Button btnTestRecipient;
         private Button btnDeleteEmailRecipient;
+        private Button btnAddEmailRecipient;
+        private Button btnEmailSettings;
+        private CheckedListBox lstEmailRecipients;
+        private Button btnEmptyList;
         private StableLabel lblEmailSettings;
         private GroupBox grpEmailRecipients;
         private BetterToolTip ttpHints;
-        private Button btnShowEditEmail;
-        private Button btnShowAddEmail;
+        private Button btnSetRecipients;
+        private Button btnClearEmailServer;
         private OpenFileDialog dlgOpen;
         private AllItemsCheckBox chkSelectAllEmailRecipients;
-        private Button btnTestCSVFile;
+        private Button btnTestSound;
 
         public SiteTransitionRuleControl()
         {
@@ -103,12 +103,12 @@ namespace OverSite
             TransitionRuleSettings offlineSettings = this.GetStateActionControls();
             if (!offlineSettings.SoundAction.IsValid())
             {
-                Dialogs.ShowMessage(this, StringTable.NotifyCsvFileError(), this.txtCSVFilename, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.NotifyCsvFileError(), this.txtSoundFile, StringTable.CachedString10(), false);
                 flag = false;
             }
             else if (offlineSettings.EmailAction != null && !offlineSettings.EmailAction.IsValid())
             {
-                Dialogs.ShowMessage(this, StringTable.EmailServerSettingsError(), this.btnEmptyList, StringTable.CachedString10(), false);
+                Dialogs.ShowMessage(this, StringTable.EmailServerSettingsError(), this.btnEmailSettings, StringTable.CachedString10(), false);
                 flag = false;
             }
             return flag;
@@ -116,27 +116,27 @@ namespace OverSite
 
         /// <summary>
         /// Rebuilds the recipient collection from the list box before returning, so adds, deletes
-        /// and clears made in the list are written into the shared emailRecipients object that the
+        /// and clears made in the list are written into the shared emailAction object that the
         /// returned settings point to.
         /// </summary>
         private TransitionRuleSettings GetStateActionControls()
         {
             // With no server settings there is nowhere to store recipients, and the list contents
             // are not carried into the result.
-            if (this.emailRecipients != null)
+            if (this.emailAction != null)
             {
-                this.emailRecipients.Recipients.Clear();
+                this.emailAction.Recipients.Clear();
                 foreach (Recipient recipient in this.lstEmailRecipients.Items)
-                    this.emailRecipients.Recipients.Add(recipient);
+                    this.emailAction.Recipients.Add(recipient);
             }
             return new TransitionRuleSettings()
             {
                 OldStateTime = new TimeSpan(0, (int) this.numTriggerAfterOffline.Value, 0),
                 NewStateTime = new TimeSpan(0, (int) this.numTriggerBeforeOffline.Value, 0),
-                HistoryLogAction = new SuccessOption() { Enabled = this.chkNotifySMS.Checked },
-                TrayAction = new FailureOption() { Enabled = this.chkNotifyEmail.Checked },
-                SoundAction = new FileOption() { Enabled = this.chkCSVFile.Checked, SoundFilePath = this.txtCSVFilename.Text.Trim() },
-                EmailAction = this.emailRecipients
+                HistoryLogAction = new SuccessOption() { Enabled = this.chkHistoryLog.Checked },
+                TrayAction = new FailureOption() { Enabled = this.chkTray.Checked },
+                SoundAction = new FileOption() { Enabled = this.chkSound.Checked, SoundFilePath = this.txtSoundFile.Text.Trim() },
+                EmailAction = this.emailAction
             };
         }
 
@@ -151,15 +151,15 @@ namespace OverSite
             this.numTriggerAfterOffline.Value = this.ConvertTimeSpanToMinutes(state.OldStateTime);
             this.numTriggerBeforeOffline.Value = this.ConvertTimeSpanToMinutes(state.NewStateTime);
             // Missing options load as unchecked rather than throwing.
-            this.chkNotifySMS.Checked = state.HistoryLogAction != null && state.HistoryLogAction.Enabled;
-            this.chkNotifyEmail.Checked = state.TrayAction != null && state.TrayAction.Enabled;
-            this.chkCSVFile.Checked = state.SoundAction != null && state.SoundAction.Enabled;
-            this.txtCSVFilename.Text = state.SoundAction != null ? state.SoundAction.SoundFilePath : string.Empty;
+            this.chkHistoryLog.Checked = state.HistoryLogAction != null && state.HistoryLogAction.Enabled;
+            this.chkTray.Checked = state.TrayAction != null && state.TrayAction.Enabled;
+            this.chkSound.Checked = state.SoundAction != null && state.SoundAction.Enabled;
+            this.txtSoundFile.Text = state.SoundAction != null ? state.SoundAction.SoundFilePath : string.Empty;
             this.ConfigureEmailSettings(state.EmailAction);
         }
 
         /// <summary>
-        /// Clearing first means a null argument leaves an empty list; emailRecipients is kept
+        /// Clearing first means a null argument leaves an empty list; emailAction is kept
         /// unchanged in that case.
         /// </summary>
         private void ConfigureEmailSettings(SiteDefinition settings)
@@ -167,8 +167,8 @@ namespace OverSite
             this.lstEmailRecipients.Items.Clear();
             if (settings != null)
             {
-                this.emailRecipients = settings;
-                this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
+                this.emailAction = settings;
+                this.lblEmailSettings.Text = this.emailAction.SmtpServer;
                 // Adding items with a check state raises ItemCheck, which would write Enabled back
                 // onto the recipients and refresh the select-all box once per item; suppression
                 // stops that while loading.
@@ -190,18 +190,18 @@ namespace OverSite
         }
 
         /// <summary>
-        /// The dialog works on the existing object or a fresh one; a cancel leaves emailRecipients
+        /// The dialog works on the existing object or a fresh one; a cancel leaves emailAction
         /// unchanged, but edits the dialog made to the passed object may already have been applied.
         /// </summary>
         private void EditEmailServerSettings(object sender, EventArgs e)
         {
             using (EmailServerSettingsDialog settingsDialog = new EmailServerSettingsDialog())
             {
-                settingsDialog.EmailRecipients = this.emailRecipients ?? new SiteDefinition();
+                settingsDialog.EmailAction = this.emailAction ?? new SiteDefinition();
                 if (settingsDialog.ShowDialog(this) != DialogResult.OK)
                     return;
-                this.emailRecipients = settingsDialog.EmailRecipients;
-                this.lblEmailSettings.Text = this.emailRecipients.SmtpServer;
+                this.emailAction = settingsDialog.EmailAction;
+                this.lblEmailSettings.Text = this.emailAction.SmtpServer;
             }
         }
 
@@ -233,17 +233,17 @@ namespace OverSite
         }
 
         /// <summary>
-        /// Bound to the CSV file browse button; it starts the dialog at the folder and name already
+        /// Bound to the sound file browse button; it starts the dialog at the folder and name already
         /// typed.
         /// </summary>
-        private void btnLoadList_Click(object sender, EventArgs e)
+        private void btnBrowseSoundFile_Click(object sender, EventArgs e)
         {
             this.dlgOpen.Filter = StringTable.TextFileFilter();
             // Path.GetDirectoryName throws on illegal path characters; an unusable path falls back
             // to an empty start folder and name.
             try
             {
-                string path = this.txtCSVFilename.Text.Trim();
+                string path = this.txtSoundFile.Text.Trim();
                 this.dlgOpen.InitialDirectory = Path.GetDirectoryName(path);
                 this.dlgOpen.FileName = Path.GetFileName(path);
             }
@@ -261,7 +261,7 @@ namespace OverSite
             string fileName = this.dlgOpen.FileName;
             if (string.IsNullOrWhiteSpace(fileName))
                 return;
-            this.txtCSVFilename.Text = fileName;
+            this.txtSoundFile.Text = fileName;
         }
 
         /// <summary>
@@ -312,9 +312,9 @@ namespace OverSite
         /// Bound to the add button; recipients can only be added once server settings exist,
         /// because GetStateActionControls has nowhere to store them otherwise.
         /// </summary>
-        private void btnShowAddEmail_Click(object sender, EventArgs e)
+        private void btnAddEmailRecipient_Click(object sender, EventArgs e)
         {
-            if (this.emailRecipients == null)
+            if (this.emailAction == null)
             {
                 Dialogs.ShowMessage(this, StringTable.EmailServerNotConfigured(), null, StringTable.CachedString10(), false);
             }
@@ -363,11 +363,11 @@ namespace OverSite
         /// </summary>
         private void ClearEmailServerSettings(object sender, EventArgs e)
         {
-            if (this.emailRecipients != null)
+            if (this.emailAction != null)
             {
                 if (!MainForm.Instance.Confirm(this.FindForm(), StringTable.ClearEmailServerPrompt()))
                     return;
-                this.emailRecipients = null;
+                this.emailAction = null;
                 this.lblEmailSettings.Text = string.Empty;
                 this.lstEmailRecipients.Items.Clear();
                 this.chkSelectAllEmailRecipients.UpdateView(false);
@@ -380,9 +380,9 @@ namespace OverSite
         /// Bound to the test button; it checks the selected address against the current server
         /// settings and reports the result.
         /// </summary>
-        private void btnShowEditEmail_Click(object sender, EventArgs e)
+        private void btnTestRecipient_Click(object sender, EventArgs e)
         {
-            if (this.emailRecipients == null)
+            if (this.emailAction == null)
             {
                 Dialogs.ShowMessage(this, StringTable.EmailServerNotConfigured(), null, StringTable.CachedString10(), false);
             }
@@ -398,7 +398,7 @@ namespace OverSite
                     // The busy indicator covers the validation call, which may take a while.
                     BusyIndicator uiHelper = new BusyIndicator(this.FindForm(), false);
                     string reason;
-                    bool flag = this.emailRecipients.TrySendTest(selectedItem.Address, out reason);
+                    bool flag = this.emailAction.TrySendTest(selectedItem.Address, out reason);
                     uiHelper.Stop();
                     if (flag)
                         Dialogs.ShowMessage(this, StringTable.RecipientValidStart() + selectedItem.Address + StringTable.CachedString100(), null, StringTable.ResultSuccessTitle(), false, false);
@@ -411,7 +411,7 @@ namespace OverSite
         /// <summary>
         /// Bound to the choose button; it sets all recipients checked or unchecked in one step.
         /// </summary>
-        private void btnEditEmailRecipient_Click(object sender, EventArgs e)
+        private void btnSetRecipients_Click(object sender, EventArgs e)
         {
             using (SelectEmailNotifyActionDialog notifyActionDialog = new SelectEmailNotifyActionDialog())
             {
@@ -425,20 +425,20 @@ namespace OverSite
         /// The test passes the inverse of isSwapped as the transition direction; focus moves back
         /// to the file name when the test fails.
         /// </summary>
-        private void btnTestCSVFile_Click(object sender, EventArgs e)
+        private void btnTestSound_Click(object sender, EventArgs e)
         {
-            FileOption fileOption = new FileOption() { SoundFilePath = this.txtCSVFilename.Text.Trim() };
+            FileOption fileOption = new FileOption() { SoundFilePath = this.txtSoundFile.Text.Trim() };
             if (!fileOption.PlaySound(!this.isSwapped, this.FindForm()))
-                this.txtCSVFilename.Focus();
+                this.txtSoundFile.Focus();
         }
 
         /// <summary>
         /// Trimming on leave keeps the stored name in line with the trimmed value that the settings
         /// and the test use.
         /// </summary>
-        private void txtCSVFilename_Leave(object sender, EventArgs e)
+        private void txtSoundFile_Leave(object sender, EventArgs e)
         {
-            this.txtCSVFilename.Text = this.txtCSVFilename.Text.Trim();
+            this.txtSoundFile.Text = this.txtSoundFile.Text.Trim();
         }
 
         private int GetEmailRecipientCount()
@@ -471,23 +471,23 @@ namespace OverSite
         {
             this.components = new Container();
             this.grpMain = new Panel();
-            this.btnTestCSVFile = new Button();
+            this.btnTestSound = new Button();
             this.chkSelectAllEmailRecipients = new AllItemsCheckBox();
-            this.btnShowAddEmail = new Button();
-            this.btnShowEditEmail = new Button();
+            this.btnClearEmailServer = new Button();
+            this.btnSetRecipients = new Button();
             this.grpEmailRecipients = new GroupBox();
             this.lblEmailSettings = new StableLabel();
-            this.btnDeleteEmailRecipient = new Button();
             this.btnEmptyList = new Button();
-            this.lstEmailRecipients = new CheckedListBox();
             this.btnEmailSettings = new Button();
-            this.btnLoadList = new Button();
-            this.btnSaveList = new Button();
-            this.btnSelectCSVFile = new Button();
-            this.txtCSVFilename = new CueTextBox();
-            this.chkCSVFile = new CheckBox();
-            this.chkNotifyEmail = new CheckBox();
-            this.chkNotifySMS = new CheckBox();
+            this.lstEmailRecipients = new CheckedListBox();
+            this.btnTestRecipient = new Button();
+            this.btnDeleteEmailRecipient = new Button();
+            this.btnAddEmailRecipient = new Button();
+            this.btnBrowseSoundFile = new Button();
+            this.txtSoundFile = new CueTextBox();
+            this.chkSound = new CheckBox();
+            this.chkTray = new CheckBox();
+            this.chkHistoryLog = new CheckBox();
             this.label7 = new Label();
             this.label4 = new Label();
             this.numTriggerBeforeOffline = new BetterNumericUpDown();
@@ -505,23 +505,23 @@ namespace OverSite
             this.SuspendLayout();
 
             this.grpMain.BorderStyle = BorderStyle.FixedSingle;
-            this.grpMain.Controls.Add(this.btnTestCSVFile);
+            this.grpMain.Controls.Add(this.btnTestSound);
             this.grpMain.Controls.Add(this.chkSelectAllEmailRecipients);
-            this.grpMain.Controls.Add(this.btnShowAddEmail);
-            this.grpMain.Controls.Add(this.btnShowEditEmail);
+            this.grpMain.Controls.Add(this.btnClearEmailServer);
+            this.grpMain.Controls.Add(this.btnSetRecipients);
             this.grpMain.Controls.Add(this.grpEmailRecipients);
             this.grpMain.Controls.Add(this.lblEmailSettings);
-            this.grpMain.Controls.Add(this.btnDeleteEmailRecipient);
             this.grpMain.Controls.Add(this.btnEmptyList);
-            this.grpMain.Controls.Add(this.lstEmailRecipients);
             this.grpMain.Controls.Add(this.btnEmailSettings);
-            this.grpMain.Controls.Add(this.btnLoadList);
-            this.grpMain.Controls.Add(this.btnSaveList);
-            this.grpMain.Controls.Add(this.btnSelectCSVFile);
-            this.grpMain.Controls.Add(this.txtCSVFilename);
-            this.grpMain.Controls.Add(this.chkCSVFile);
-            this.grpMain.Controls.Add(this.chkNotifyEmail);
-            this.grpMain.Controls.Add(this.chkNotifySMS);
+            this.grpMain.Controls.Add(this.lstEmailRecipients);
+            this.grpMain.Controls.Add(this.btnTestRecipient);
+            this.grpMain.Controls.Add(this.btnDeleteEmailRecipient);
+            this.grpMain.Controls.Add(this.btnAddEmailRecipient);
+            this.grpMain.Controls.Add(this.btnBrowseSoundFile);
+            this.grpMain.Controls.Add(this.txtSoundFile);
+            this.grpMain.Controls.Add(this.chkSound);
+            this.grpMain.Controls.Add(this.chkTray);
+            this.grpMain.Controls.Add(this.chkHistoryLog);
             this.grpMain.Controls.Add(this.label7);
             this.grpMain.Controls.Add(this.label4);
             this.grpMain.Controls.Add(this.numTriggerBeforeOffline);
@@ -537,16 +537,16 @@ namespace OverSite
             this.grpMain.Size = new Size(396, 224);
             this.grpMain.TabIndex = 0;
 
-            this.btnTestCSVFile.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnTestCSVFile.AutoSize = true;
-            this.btnTestCSVFile.Location = new Point(345, 88);
-            this.btnTestCSVFile.Name = StringTable.TestCsvFileButtonName();
-            this.btnTestCSVFile.Size = new Size(38, 23);
-            this.btnTestCSVFile.TabIndex = 15;
-            this.btnTestCSVFile.Text = StringTable.TestButtonText();
-            this.ttpHints.SetToolTip(this.btnTestCSVFile, StringTable.TestCsvFileToolTip());
-            this.btnTestCSVFile.UseVisualStyleBackColor = true;
-            this.btnTestCSVFile.Click += new EventHandler(this.btnTestCSVFile_Click);
+            this.btnTestSound.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnTestSound.AutoSize = true;
+            this.btnTestSound.Location = new Point(345, 88);
+            this.btnTestSound.Name = StringTable.TestCsvFileButtonName();
+            this.btnTestSound.Size = new Size(38, 23);
+            this.btnTestSound.TabIndex = 15;
+            this.btnTestSound.Text = StringTable.TestButtonText();
+            this.ttpHints.SetToolTip(this.btnTestSound, StringTable.TestCsvFileToolTip());
+            this.btnTestSound.UseVisualStyleBackColor = true;
+            this.btnTestSound.Click += new EventHandler(this.btnTestSound_Click);
 
             this.chkSelectAllEmailRecipients.AutoSize = true;
             this.chkSelectAllEmailRecipients.Location = new Point(55, 120);
@@ -558,27 +558,27 @@ namespace OverSite
             this.ttpHints.SetToolTip(this.chkSelectAllEmailRecipients, StringTable.SelectAllCheckBoxToolTip());
             this.chkSelectAllEmailRecipients.UseVisualStyleBackColor = true;
 
-            this.btnShowAddEmail.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnShowAddEmail.AutoSize = true;
-            this.btnShowAddEmail.Location = new Point(338, 195);
-            this.btnShowAddEmail.Name = StringTable.ClearEmailServerButtonName();
-            this.btnShowAddEmail.Size = new Size(47, 23);
-            this.btnShowAddEmail.TabIndex = 25;
-            this.btnShowAddEmail.Text = StringTable.ClearEmailServerButtonText();
-            this.ttpHints.SetToolTip(this.btnShowAddEmail, StringTable.ClearEmailServerToolTip());
-            this.btnShowAddEmail.UseVisualStyleBackColor = true;
-            this.btnShowAddEmail.Click += new EventHandler(this.ClearEmailServerSettings);
+            this.btnClearEmailServer.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnClearEmailServer.AutoSize = true;
+            this.btnClearEmailServer.Location = new Point(338, 195);
+            this.btnClearEmailServer.Name = StringTable.ClearEmailServerButtonName();
+            this.btnClearEmailServer.Size = new Size(47, 23);
+            this.btnClearEmailServer.TabIndex = 25;
+            this.btnClearEmailServer.Text = StringTable.ClearEmailServerButtonText();
+            this.ttpHints.SetToolTip(this.btnClearEmailServer, StringTable.ClearEmailServerToolTip());
+            this.btnClearEmailServer.UseVisualStyleBackColor = true;
+            this.btnClearEmailServer.Click += new EventHandler(this.ClearEmailServerSettings);
 
-            this.btnShowEditEmail.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnShowEditEmail.AutoSize = true;
-            this.btnShowEditEmail.Location = new Point(287, 195);
-            this.btnShowEditEmail.Name = StringTable.SetRecipientsButtonName();
-            this.btnShowEditEmail.Size = new Size(47, 23);
-            this.btnShowEditEmail.TabIndex = 24;
-            this.btnShowEditEmail.Text = StringTable.ChooseButtonText();
-            this.ttpHints.SetToolTip(this.btnShowEditEmail, StringTable.SetRecipientsToolTip());
-            this.btnShowEditEmail.UseVisualStyleBackColor = true;
-            this.btnShowEditEmail.Click += new EventHandler(this.btnEditEmailRecipient_Click);
+            this.btnSetRecipients.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnSetRecipients.AutoSize = true;
+            this.btnSetRecipients.Location = new Point(287, 195);
+            this.btnSetRecipients.Name = StringTable.SetRecipientsButtonName();
+            this.btnSetRecipients.Size = new Size(47, 23);
+            this.btnSetRecipients.TabIndex = 24;
+            this.btnSetRecipients.Text = StringTable.ChooseButtonText();
+            this.ttpHints.SetToolTip(this.btnSetRecipients, StringTable.SetRecipientsToolTip());
+            this.btnSetRecipients.UseVisualStyleBackColor = true;
+            this.btnSetRecipients.Click += new EventHandler(this.btnSetRecipients_Click);
 
             this.grpEmailRecipients.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.grpEmailRecipients.Location = new Point(15, 60);
@@ -594,27 +594,27 @@ namespace OverSite
             this.lblEmailSettings.TabIndex = 23;
             this.lblEmailSettings.Text = StringTable.EmailSettingsLabelText();
 
-            this.btnDeleteEmailRecipient.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnDeleteEmailRecipient.AutoSize = true;
-            this.btnDeleteEmailRecipient.Location = new Point(272, 116);
-            this.btnDeleteEmailRecipient.Name = StringTable.EmptyListButtonName();
-            this.btnDeleteEmailRecipient.Size = new Size(70, 23);
-            this.btnDeleteEmailRecipient.TabIndex = 19;
-            this.btnDeleteEmailRecipient.Text = StringTable.EmptyListButtonText();
-            this.ttpHints.SetToolTip(this.btnDeleteEmailRecipient, StringTable.EmptyListToolTip());
-            this.btnDeleteEmailRecipient.UseVisualStyleBackColor = true;
-            this.btnDeleteEmailRecipient.Click += new EventHandler(this.btnEmptyList_Click);
-
-            this.btnEmptyList.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.btnEmptyList.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnEmptyList.AutoSize = true;
-            this.btnEmptyList.Location = new Point(72, 195);
-            this.btnEmptyList.Name = StringTable.EmailSettingsButtonName();
-            this.btnEmptyList.Size = new Size(43, 23);
-            this.btnEmptyList.TabIndex = 22;
-            this.btnEmptyList.Text = StringTable.EmailSettingsButtonText();
-            this.ttpHints.SetToolTip(this.btnEmptyList, StringTable.EmailSettingsToolTip());
+            this.btnEmptyList.Location = new Point(272, 116);
+            this.btnEmptyList.Name = StringTable.EmptyListButtonName();
+            this.btnEmptyList.Size = new Size(70, 23);
+            this.btnEmptyList.TabIndex = 19;
+            this.btnEmptyList.Text = StringTable.EmptyListButtonText();
+            this.ttpHints.SetToolTip(this.btnEmptyList, StringTable.EmptyListToolTip());
             this.btnEmptyList.UseVisualStyleBackColor = true;
-            this.btnEmptyList.Click += new EventHandler(this.EditEmailServerSettings);
+            this.btnEmptyList.Click += new EventHandler(this.btnEmptyList_Click);
+
+            this.btnEmailSettings.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.btnEmailSettings.AutoSize = true;
+            this.btnEmailSettings.Location = new Point(72, 195);
+            this.btnEmailSettings.Name = StringTable.EmailSettingsButtonName();
+            this.btnEmailSettings.Size = new Size(43, 23);
+            this.btnEmailSettings.TabIndex = 22;
+            this.btnEmailSettings.Text = StringTable.EmailSettingsButtonText();
+            this.ttpHints.SetToolTip(this.btnEmailSettings, StringTable.EmailSettingsToolTip());
+            this.btnEmailSettings.UseVisualStyleBackColor = true;
+            this.btnEmailSettings.Click += new EventHandler(this.EditEmailServerSettings);
 
             this.lstEmailRecipients.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.lstEmailRecipients.BorderStyle = BorderStyle.FixedSingle;
@@ -627,83 +627,83 @@ namespace OverSite
             this.lstEmailRecipients.TabIndex = 21;
             this.lstEmailRecipients.ItemCheck += new ItemCheckEventHandler(this.lstEmailRecipients_ItemCheck);
 
-            this.btnEmailSettings.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnEmailSettings.AutoSize = true;
-            this.btnEmailSettings.Location = new Point(345, 116);
-            this.btnEmailSettings.Name = StringTable.TestRecipientButtonName();
-            this.btnEmailSettings.Size = new Size(38, 23);
-            this.btnEmailSettings.TabIndex = 20;
-            this.btnEmailSettings.Text = StringTable.TestButtonText();
-            this.ttpHints.SetToolTip(this.btnEmailSettings, StringTable.TestRecipientToolTip());
-            this.btnEmailSettings.UseVisualStyleBackColor = true;
-            this.btnEmailSettings.Click += new EventHandler(this.btnShowEditEmail_Click);
+            this.btnTestRecipient.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnTestRecipient.AutoSize = true;
+            this.btnTestRecipient.Location = new Point(345, 116);
+            this.btnTestRecipient.Name = StringTable.TestRecipientButtonName();
+            this.btnTestRecipient.Size = new Size(38, 23);
+            this.btnTestRecipient.TabIndex = 20;
+            this.btnTestRecipient.Text = StringTable.TestButtonText();
+            this.ttpHints.SetToolTip(this.btnTestRecipient, StringTable.TestRecipientToolTip());
+            this.btnTestRecipient.UseVisualStyleBackColor = true;
+            this.btnTestRecipient.Click += new EventHandler(this.btnTestRecipient_Click);
 
-            this.btnLoadList.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnLoadList.AutoSize = true;
-            this.btnLoadList.Location = new Point(212, 116);
-            this.btnLoadList.Name = StringTable.DeleteRecipientButtonName();
-            this.btnLoadList.Size = new Size(57, 23);
-            this.btnLoadList.TabIndex = 18;
-            this.btnLoadList.Text = StringTable.DeleteButtonText();
-            this.ttpHints.SetToolTip(this.btnLoadList, StringTable.DeleteRecipientToolTip());
-            this.btnLoadList.UseVisualStyleBackColor = true;
-            this.btnLoadList.Click += new EventHandler(this.btnDeleteEmailRecipient_Click);
+            this.btnDeleteEmailRecipient.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnDeleteEmailRecipient.AutoSize = true;
+            this.btnDeleteEmailRecipient.Location = new Point(212, 116);
+            this.btnDeleteEmailRecipient.Name = StringTable.DeleteRecipientButtonName();
+            this.btnDeleteEmailRecipient.Size = new Size(57, 23);
+            this.btnDeleteEmailRecipient.TabIndex = 18;
+            this.btnDeleteEmailRecipient.Text = StringTable.DeleteButtonText();
+            this.ttpHints.SetToolTip(this.btnDeleteEmailRecipient, StringTable.DeleteRecipientToolTip());
+            this.btnDeleteEmailRecipient.UseVisualStyleBackColor = true;
+            this.btnDeleteEmailRecipient.Click += new EventHandler(this.btnDeleteEmailRecipient_Click);
 
-            this.btnSaveList.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnSaveList.Location = new Point(166, 116);
-            this.btnSaveList.Name = StringTable.AddRecipientButtonName();
-            this.btnSaveList.Size = new Size(40, 23);
-            this.btnSaveList.TabIndex = 17;
-            this.btnSaveList.Text = StringTable.AddButtonText();
-            this.ttpHints.SetToolTip(this.btnSaveList, StringTable.AddRecipientToolTip());
-            this.btnSaveList.UseVisualStyleBackColor = true;
-            this.btnSaveList.Click += new EventHandler(this.btnShowAddEmail_Click);
+            this.btnAddEmailRecipient.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnAddEmailRecipient.Location = new Point(166, 116);
+            this.btnAddEmailRecipient.Name = StringTable.AddRecipientButtonName();
+            this.btnAddEmailRecipient.Size = new Size(40, 23);
+            this.btnAddEmailRecipient.TabIndex = 17;
+            this.btnAddEmailRecipient.Text = StringTable.AddButtonText();
+            this.ttpHints.SetToolTip(this.btnAddEmailRecipient, StringTable.AddRecipientToolTip());
+            this.btnAddEmailRecipient.UseVisualStyleBackColor = true;
+            this.btnAddEmailRecipient.Click += new EventHandler(this.btnAddEmailRecipient_Click);
 
-            this.btnSelectCSVFile.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnSelectCSVFile.AutoSize = true;
-            this.btnSelectCSVFile.Location = new Point(295, 89);
-            this.btnSelectCSVFile.Name = StringTable.BrowseCsvFileButtonName();
-            this.btnSelectCSVFile.Size = new Size(47, 23);
-            this.btnSelectCSVFile.TabIndex = 14;
-            this.btnSelectCSVFile.Text = StringTable.ChooseButtonText();
-            this.ttpHints.SetToolTip(this.btnSelectCSVFile, StringTable.BrowseCsvFileToolTip());
-            this.btnSelectCSVFile.UseVisualStyleBackColor = true;
-            this.btnSelectCSVFile.Click += new EventHandler(this.btnLoadList_Click);
+            this.btnBrowseSoundFile.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnBrowseSoundFile.AutoSize = true;
+            this.btnBrowseSoundFile.Location = new Point(295, 89);
+            this.btnBrowseSoundFile.Name = StringTable.BrowseCsvFileButtonName();
+            this.btnBrowseSoundFile.Size = new Size(47, 23);
+            this.btnBrowseSoundFile.TabIndex = 14;
+            this.btnBrowseSoundFile.Text = StringTable.ChooseButtonText();
+            this.ttpHints.SetToolTip(this.btnBrowseSoundFile, StringTable.BrowseCsvFileToolTip());
+            this.btnBrowseSoundFile.UseVisualStyleBackColor = true;
+            this.btnBrowseSoundFile.Click += new EventHandler(this.btnBrowseSoundFile_Click);
 
-            this.txtCSVFilename.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.txtCSVFilename.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            this.txtCSVFilename.AutoCompleteSource = AutoCompleteSource.FileSystem;
-            this.txtCSVFilename.CueText = StringTable.CsvFileCueText();
-            this.txtCSVFilename.Location = new Point(151, 90);
-            this.txtCSVFilename.Name = StringTable.CsvFileTextBoxName();
-            this.txtCSVFilename.Size = new Size(134, 20);
-            this.txtCSVFilename.TabIndex = 13;
-            this.ttpHints.SetToolTip(this.txtCSVFilename, StringTable.CsvFileToolTip());
-            this.txtCSVFilename.Leave += new EventHandler(this.txtCSVFilename_Leave);
+            this.txtSoundFile.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtSoundFile.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            this.txtSoundFile.AutoCompleteSource = AutoCompleteSource.FileSystem;
+            this.txtSoundFile.CueText = StringTable.CsvFileCueText();
+            this.txtSoundFile.Location = new Point(151, 90);
+            this.txtSoundFile.Name = StringTable.CsvFileTextBoxName();
+            this.txtSoundFile.Size = new Size(134, 20);
+            this.txtSoundFile.TabIndex = 13;
+            this.ttpHints.SetToolTip(this.txtSoundFile, StringTable.CsvFileToolTip());
+            this.txtSoundFile.Leave += new EventHandler(this.txtSoundFile_Leave);
 
-            this.chkCSVFile.AutoSize = true;
-            this.chkCSVFile.Location = new Point(55, 93);
-            this.chkCSVFile.Name = StringTable.CsvFileCheckBoxName();
-            this.chkCSVFile.Size = new Size(90, 17);
-            this.chkCSVFile.TabIndex = 12;
-            this.chkCSVFile.Text = StringTable.CsvFileCheckBoxText();
-            this.chkCSVFile.UseVisualStyleBackColor = true;
+            this.chkSound.AutoSize = true;
+            this.chkSound.Location = new Point(55, 93);
+            this.chkSound.Name = StringTable.CsvFileCheckBoxName();
+            this.chkSound.Size = new Size(90, 17);
+            this.chkSound.TabIndex = 12;
+            this.chkSound.Text = StringTable.CsvFileCheckBoxText();
+            this.chkSound.UseVisualStyleBackColor = true;
 
-            this.chkNotifyEmail.AutoSize = true;
-            this.chkNotifyEmail.Location = new Point(197, 69);
-            this.chkNotifyEmail.Name = StringTable.NotifyEmailCheckBoxName();
-            this.chkNotifyEmail.Size = new Size(171, 17);
-            this.chkNotifyEmail.TabIndex = 11;
-            this.chkNotifyEmail.Text = StringTable.NotifyEmailCheckBoxText();
-            this.chkNotifyEmail.UseVisualStyleBackColor = true;
+            this.chkTray.AutoSize = true;
+            this.chkTray.Location = new Point(197, 69);
+            this.chkTray.Name = StringTable.NotifyEmailCheckBoxName();
+            this.chkTray.Size = new Size(171, 17);
+            this.chkTray.TabIndex = 11;
+            this.chkTray.Text = StringTable.NotifyEmailCheckBoxText();
+            this.chkTray.UseVisualStyleBackColor = true;
 
-            this.chkNotifySMS.AutoSize = true;
-            this.chkNotifySMS.Location = new Point(55, 69);
-            this.chkNotifySMS.Name = StringTable.NotifySmsCheckBoxName();
-            this.chkNotifySMS.Size = new Size(136, 17);
-            this.chkNotifySMS.TabIndex = 10;
-            this.chkNotifySMS.Text = StringTable.NotifySmsCheckBoxText();
-            this.chkNotifySMS.UseVisualStyleBackColor = true;
+            this.chkHistoryLog.AutoSize = true;
+            this.chkHistoryLog.Location = new Point(55, 69);
+            this.chkHistoryLog.Name = StringTable.NotifySmsCheckBoxName();
+            this.chkHistoryLog.Size = new Size(136, 17);
+            this.chkHistoryLog.TabIndex = 10;
+            this.chkHistoryLog.Text = StringTable.NotifySmsCheckBoxText();
+            this.chkHistoryLog.UseVisualStyleBackColor = true;
 
             this.label7.AutoSize = true;
             this.label7.Location = new Point(12, 69);

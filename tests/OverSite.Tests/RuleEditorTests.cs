@@ -36,17 +36,17 @@ namespace OverSite.Tests
             {
                 SiteTransitionRuleControl editor = Editor(form);
                 this.AnswerServerDialog("smtp.example.com", 2525, "me", "secret", ok: false);
-                Click(editor, "btnEmptyList");
+                Click(editor, "btnEmailSettings");
                 Assert.Null(editor.Settings.EmailAction);
 
                 this.AnswerServerDialog("smtp.example.com", 2525, "me", "secret", ok: true);
-                Click(editor, "btnEmptyList");
+                Click(editor, "btnEmailSettings");
                 Assert.Equal("smtp.example.com", Reach.Field<Label>(editor, "lblEmailSettings").Text);
                 SiteDefinition mail = editor.Settings.EmailAction;
                 Assert.Equal(new object[] { "smtp.example.com", 2525, "me", "secret" }, new object[] { mail.SmtpServer, mail.SmtpPort, mail.AccountName, mail.Password });
 
                 this.AnswerServerDialog("other.example.com", 25, "you", "x", ok: false);
-                Click(editor, "btnEmptyList");
+                Click(editor, "btnEmailSettings");
                 Assert.Equal("smtp.example.com", Reach.Field<Label>(editor, "lblEmailSettings").Text);
                 mail = editor.Settings.EmailAction;
                 Assert.Equal(new object[] { "smtp.example.com", 2525, "me", "secret" }, new object[] { mail.SmtpServer, mail.SmtpPort, mail.AccountName, mail.Password });
@@ -62,24 +62,24 @@ namespace OverSite.Tests
             {
                 SiteTransitionRuleControl editor = Editor(form);
                 this.AnswerAddDialog("b@example.com");
-                Click(editor, "btnSaveList");
+                Click(editor, "btnAddEmailRecipient");
                 Assert.Equal(new[] { "a@example.com", "b@example.com" }, Addresses(editor));
                 Assert.Equal(CheckState.Indeterminate, SelectAll(editor));
 
                 // The same address in other case, with spaces, is refused with a message.
                 this.AnswerAddDialog("  B@Example.COM ");
                 Shown refused = this.AnswerMessage(DialogResult.OK);
-                Click(editor, "btnSaveList");
+                Click(editor, "btnAddEmailRecipient");
                 Assert.True(refused.Seen);
                 Assert.Equal(new[] { "a@example.com", "b@example.com" }, Addresses(editor));
 
                 // Delete takes the selected recipient, not the first one, and only after Yes.
                 Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
                 this.AnswerMessage(DialogResult.No);
-                Click(editor, "btnLoadList");
+                Click(editor, "btnDeleteEmailRecipient");
                 Assert.Equal(new[] { "a@example.com", "b@example.com" }, Addresses(editor));
                 this.AnswerMessage(DialogResult.Yes);
-                Click(editor, "btnLoadList");
+                Click(editor, "btnDeleteEmailRecipient");
                 Assert.Equal(new[] { "a@example.com" }, Addresses(editor));
                 Assert.Equal(CheckState.Unchecked, SelectAll(editor));
             }
@@ -92,11 +92,11 @@ namespace OverSite.Tests
             {
                 SiteTransitionRuleControl editor = Editor(form);
                 this.AnswerMessage(DialogResult.No);
-                Click(editor, "btnDeleteEmailRecipient");
+                Click(editor, "btnEmptyList");
                 Assert.Equal(2, editor.Settings.EmailAction.Recipients.Count);
 
                 this.AnswerMessage(DialogResult.Yes);
-                Click(editor, "btnDeleteEmailRecipient");
+                Click(editor, "btnEmptyList");
                 Assert.Empty(editor.Settings.EmailAction.Recipients);
                 Assert.Equal("localhost", editor.Settings.EmailAction.SmtpServer);
                 Assert.Equal(CheckState.Unchecked, SelectAll(editor));
@@ -131,12 +131,12 @@ namespace OverSite.Tests
             {
                 SiteTransitionRuleControl editor = Editor(form);
                 this.AnswerChooseDialog(checkAll: false);
-                Click(editor, "btnShowEditEmail");
+                Click(editor, "btnSetRecipients");
                 Assert.All(editor.Settings.EmailAction.Recipients, r => Assert.False(r.Enabled));
                 Assert.Equal(CheckState.Unchecked, SelectAll(editor));
 
                 this.AnswerChooseDialog(checkAll: true);
-                Click(editor, "btnShowEditEmail");
+                Click(editor, "btnSetRecipients");
                 Assert.All(editor.Settings.EmailAction.Recipients, r => Assert.True(r.Enabled));
                 Assert.Equal(CheckState.Checked, SelectAll(editor));
                 Assert.Equal(2, Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").CheckedItems.Count);
@@ -150,18 +150,18 @@ namespace OverSite.Tests
             {
                 SiteTransitionRuleControl editor = Editor(form);
                 this.AnswerMessage(DialogResult.No);
-                Click(editor, "btnShowAddEmail");
+                Click(editor, "btnClearEmailServer");
                 Assert.Equal("localhost", editor.Settings.EmailAction.SmtpServer);
 
                 this.AnswerMessage(DialogResult.Yes);
-                Click(editor, "btnShowAddEmail");
+                Click(editor, "btnClearEmailServer");
                 Assert.Null(editor.Settings.EmailAction);
                 Assert.Equal(string.Empty, Reach.Field<Label>(editor, "lblEmailSettings").Text);
                 Assert.Empty(Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").Items);
 
                 // With no server there is nowhere to keep a recipient: add says so instead.
                 Shown refused = this.AnswerMessage(DialogResult.OK);
-                Click(editor, "btnSaveList");
+                Click(editor, "btnAddEmailRecipient");
                 Assert.True(refused.Seen);
                 Assert.Empty(Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").Items);
             }
@@ -176,7 +176,7 @@ namespace OverSite.Tests
                 SiteTransitionRuleControl editor = Editor(form);
                 Reach.Field<CheckedListBox>(editor, "lstEmailRecipients").SelectedIndex = 1;
                 Shown report = this.AnswerMessage(DialogResult.OK);
-                Click(editor, "btnEmailSettings");
+                Click(editor, "btnTestRecipient");
                 Assert.Equal("Information", report.Kind);
                 Assert.Contains("b@example.com", report.Text);
                 Assert.Equal(1, smtp.Received);
@@ -186,7 +186,7 @@ namespace OverSite.Tests
                 smtp.Dispose();
                 WaitUntilClosed(smtp.Port);
                 report = this.AnswerMessage(DialogResult.OK);
-                Click(editor, "btnEmailSettings");
+                Click(editor, "btnTestRecipient");
                 Assert.Equal("Warning", report.Kind);
                 Assert.False(string.IsNullOrWhiteSpace(report.Text));
                 Assert.Equal(1, smtp.Received);
@@ -208,10 +208,10 @@ namespace OverSite.Tests
                     Reach.Field<ComboBox>(dialog, "fileNameComboBox").Text = wav;
                     Reach.Field<Button>(dialog, "openSaveButton").PerformClick();
                 });
-                Click(editor, "btnSelectCSVFile");
+                Click(editor, "btnBrowseSoundFile");
                 Assert.Equal(wav, editor.Settings.SoundAction.SoundFilePath);
 
-                Click(editor, "btnTestCSVFile");
+                Click(editor, "btnTestSound");
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 byte[] played = File.ReadAllBytes(output);
@@ -230,8 +230,8 @@ namespace OverSite.Tests
             using (MainForm form = this.Open())
             {
                 SiteTransitionRuleControl editor = Editor(form);
-                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = true;
-                Reach.Field<TextBox>(editor, "txtCSVFilename").Text = small;
+                Reach.Field<CheckBox>(editor, "chkSound").Checked = true;
+                Reach.Field<TextBox>(editor, "txtSoundFile").Text = small;
                 TransitionRuleSettings inForce = AppSettings.DownRule;
                 Shown refused = this.AnswerMessage(DialogResult.OK);
                 SaveRules(form);
@@ -239,12 +239,12 @@ namespace OverSite.Tests
                 Assert.Same(inForce, AppSettings.DownRule);
 
                 // Off, the same file does not matter.
-                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = false;
+                Reach.Field<CheckBox>(editor, "chkSound").Checked = false;
                 SaveRules(form);
                 Assert.Equal(small, AppSettings.DownRule.SoundAction.SoundFilePath);
 
-                Reach.Field<CheckBox>(editor, "chkCSVFile").Checked = true;
-                Reach.Field<TextBox>(editor, "txtCSVFilename").Text = large;
+                Reach.Field<CheckBox>(editor, "chkSound").Checked = true;
+                Reach.Field<TextBox>(editor, "txtSoundFile").Text = large;
                 SaveRules(form);
                 Assert.True(AppSettings.DownRule.SoundAction.Enabled);
                 Assert.Equal(large, AppSettings.DownRule.SoundAction.SoundFilePath);
@@ -264,14 +264,14 @@ namespace OverSite.Tests
                 Assert.Same(inForce, AppSettings.DownRule);
 
                 this.AnswerServerDialog("localhost", 10001, "me", "", ok: true);
-                Click(editor, "btnEmptyList");
+                Click(editor, "btnEmailSettings");
                 refused = this.AnswerMessage(DialogResult.OK);
                 SaveRules(form);
                 Assert.True(refused.Seen);
                 Assert.Same(inForce, AppSettings.DownRule);
 
                 this.AnswerServerDialog("localhost", 10000, "me", "", ok: true);
-                Click(editor, "btnEmptyList");
+                Click(editor, "btnEmailSettings");
                 SaveRules(form);
                 Assert.Equal(10000, AppSettings.DownRule.EmailAction.SmtpPort);
                 Assert.Equal("a@example.com", AppSettings.DownRule.EmailAction.Recipients.Single().Address);

@@ -8,7 +8,7 @@ namespace c
 {
     public class EmailServerSettingsDialog : Form
     {
-        private SiteDefinition emailRecipients;
+        private SiteDefinition emailAction;
         private Label lblServer;
         private TextBox txtServer;
         private Label lblPort;
@@ -29,15 +29,15 @@ namespace c
         /// The settings being edited; the boxes are filled when it is set, and the same object is
         /// written only when OK is pressed, so Cancel leaves it as it was.
         /// </summary>
-        internal SiteDefinition EmailRecipients
+        internal SiteDefinition EmailAction
         {
             get
             {
-                return this.emailRecipients;
+                return this.emailAction;
             }
             set
             {
-                this.emailRecipients = value;
+                this.emailAction = value;
                 if (value == null)
                     return;
                 this.txtServer.Text = value.SmtpServer;
@@ -54,12 +54,12 @@ namespace c
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (this.emailRecipients != null)
+            if (this.emailAction != null)
             {
-                this.emailRecipients.SmtpServer = this.txtServer.Text.Trim();
-                this.emailRecipients.SmtpPort = (int) this.numPort.Value;
-                this.emailRecipients.AccountName = this.txtAccount.Text.Trim();
-                this.emailRecipients.Password = this.txtPassword.Text;
+                this.emailAction.SmtpServer = this.txtServer.Text.Trim();
+                this.emailAction.SmtpPort = (int) this.numPort.Value;
+                this.emailAction.AccountName = this.txtAccount.Text.Trim();
+                this.emailAction.Password = this.txtPassword.Text;
             }
             this.DialogResult = DialogResult.OK;
         }
