@@ -12,7 +12,7 @@ using Xunit;
 namespace OverSite.Tests
 {
     /// <summary>
-    /// The buttons of the transition-rule editor (issue 6), clicked on the down rule's editor of
+    /// The buttons of the transition-rule editor, clicked on the down rule's editor of
     /// the program's own window, each dialog and message answered as a user would.
     /// </summary>
     public class RuleEditorTests : IDisposable
