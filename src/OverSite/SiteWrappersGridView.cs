@@ -481,8 +481,8 @@ namespace OverSite
 
                 // The shown symbol follows IsExpanded, which is false for any Data not yet in the
                 // expansion map.
-                var status = !this.IsExpanded(wrapper);
-                e.Value = status ? StringTable.CollapsedSymbol() : StringTable.CachedString12();
+                var collapsed = !this.IsExpanded(wrapper);
+                e.Value = collapsed ? StringTable.CollapsedSymbol() : StringTable.CachedString12();
 
                 return;
             }
@@ -491,7 +491,7 @@ namespace OverSite
             {
                 // Image 1 for sites, image 0 for pages, following the key order set in
                 // InitializeComponent.
-                e.Value = this.imageListIcons.Images[wrapper.Data is SiteNode ? 1 : 0];
+                e.Value = this.imageListIcons.Images[(int)(wrapper.Data is SiteNode ? ImageListIndex.SiteWatcher : ImageListIndex.None)];
                 return;
             }
 
@@ -509,10 +509,10 @@ namespace OverSite
             
             if (e.ColumnIndex == columnOrder)
             {
-                var count = wrapper.Order;
+                var order = wrapper.Order;
                 // A negative Order shows as an empty cell, for example -1 shows nothing and 3
                 // shows "3".
-                e.Value = count >= 0 ? count.ToString() : string.Empty;
+                e.Value = order >= 0 ? order.ToString() : string.Empty;
                 return;
             }
 
@@ -824,7 +824,7 @@ namespace OverSite
 
                     // Flips the expansion state stored for this Data, then RefreshRows hides or
                     // shows the children.
-                    this.dataDictionariesExpandables[data.Data] = !parentRowExpanded;
+                    this.expandedStates[data.Data] = !parentRowExpanded;
                 }
 
                 this.RefreshRows();
@@ -839,21 +839,21 @@ namespace OverSite
             // Hide all rows that have 1 parent not visible
             foreach (DataGridViewRow row in this.Rows)
             {
-                var test = this.comparableData[row.Index];
-                var visibleShow = true;
+                var item = this.comparableData[row.Index];
+                var visible = true;
 
                 // A row is visible only when every ancestor is expanded; one collapsed ancestor at
                 // any level hides it.
-                for (var parent = test.Parent; parent != null; parent = parent.Parent)
+                for (var parent = item.Parent; parent != null; parent = parent.Parent)
                 {
                     if (!this.IsExpanded(parent))
                     {
-                        visibleShow = false;
+                        visible = false;
                         break;
                     }
                 }
                 
-                row.Visible = visibleShow;
+                row.Visible = visible;
             }
 
             // If collapsing hid the current row, the selection moves up to the nearest visible
@@ -863,23 +863,23 @@ namespace OverSite
                 // If the row was made not visible by our action
                 if (currentRowIndex > -1 && !Rows[currentRowIndex].Visible)
                 {
-                    var oldParent = this.comparableData[currentRowIndex];
-                    var str = -1;
+                    var ancestor = this.comparableData[currentRowIndex];
+                    var ancestorRowIndex = -1;
                     // The loop stops at the first visible ancestor. It relies on each ancestor
                     // having a row in dataDictionary.
                     while (true)
                     {
-                        str = this.RowIndexForData(oldParent);
-                        if (this.Rows[str].Visible)
+                        ancestorRowIndex = this.RowIndexForData(ancestor);
+                        if (this.Rows[ancestorRowIndex].Visible)
                         {
                             break;
                         }
-                        oldParent = oldParent.Parent;
+                        ancestor = ancestor.Parent;
                     }
 
-                    if (str > -1 && str != currentRowIndex)
+                    if (ancestorRowIndex > -1 && ancestorRowIndex != currentRowIndex)
                     {
-                        this.SelectRow(str, currentIndex);
+                        this.SelectRow(ancestorRowIndex, currentIndex);
                     }
                 }
             }
@@ -895,14 +895,14 @@ namespace OverSite
         /// </summary>
         private bool IsExpanded(GridItem wrapper)
         {
-            return this.dataDictionariesExpandables.ContainsKey(wrapper.Data) && this.dataDictionariesExpandables[wrapper.Data];
+            return this.expandedStates.ContainsKey(wrapper.Data) && this.expandedStates[wrapper.Data];
         }
 
         /// <summary>
         /// Rebuilds the expansion map for the new list. Items already known keep their state, new
         /// items start expanded, and entries for items no longer listed are dropped.
         /// </summary>
-        private void RefreshLastSelectedWrapper()
+        private void RefreshExpandedStates()
         {
             Dictionary<object, bool> dictionary = new Dictionary<object, bool>();
 
@@ -910,17 +910,17 @@ namespace OverSite
             {
                 var data = wrapper.Data;
                 
-                dictionary.Add(data, this.dataDictionariesExpandables.ContainsKey(data) ? this.dataDictionariesExpandables[data] : true);
+                dictionary.Add(data, this.expandedStates.ContainsKey(data) ? this.expandedStates[data] : true);
             }
-            dataDictionariesExpandables = dictionary;
+            expandedStates = dictionary;
         }
 
         internal void SetAllExpanded(bool expanded)
         {
             foreach (GridItem data in this.comparableData)
             {
-                this.dataDictionariesExpandables[data.Data] = expanded;
-                DataBindingExpand(data, expanded, true);
+                this.expandedStates[data.Data] = expanded;
+                SetChildrenExpanded(data, expanded, true);
             }
             RefreshRows();
 
@@ -932,17 +932,17 @@ namespace OverSite
         }
 
         /// <summary>
-        /// With pauseContempt true only direct children are set; false recurses through all
+        /// With directChildrenOnly true only direct children are set; false recurses through all
         /// descendants.
         /// </summary>
-        void DataBindingExpand(GridItem data, bool expanded, bool pauseContempt)
+        void SetChildrenExpanded(GridItem data, bool expanded, bool directChildrenOnly)
         {
             foreach (GridItem wrapper in data.Children())
             {
-                this.dataDictionariesExpandables[wrapper.Data] = expanded;
-                if (!pauseContempt)
+                this.expandedStates[wrapper.Data] = expanded;
+                if (!directChildrenOnly)
                 {
-                    DataBindingExpand(wrapper, expanded, pauseContempt);
+                    SetChildrenExpanded(wrapper, expanded, directChildrenOnly);
                 }
             }
         }
@@ -1020,7 +1020,7 @@ namespace OverSite
             this.selectionSuppressor.Suppressed = true;
             this.Rows.Clear();
             this.comparableData = datums;
-            this.RefreshLastSelectedWrapper();
+            this.RefreshExpandedStates();
             
             // A fresh bind clears the sort column, so the next header click starts from a known
             // direction.
@@ -1062,7 +1062,7 @@ namespace OverSite
                 if (!Rows[index].Visible)
                 {
                     var data = comparableData[index].Root;
-                    this.dataDictionariesExpandables[data.Data] = true;
+                    this.expandedStates[data.Data] = true;
                     
                     this.RefreshRows(false);
                 }
@@ -1077,13 +1077,13 @@ namespace OverSite
                 {
                     // Clearing the last reported item makes OnSelectionChanged notify the form
                     // even if the same item is selected again.
-                    this.previousNonSelectedRow = null;
+                    this.lastReportedItem = null;
                     OnSelectionChanged(new EventArgs());
                 }
             }
         }
 
-        Dictionary<object, bool> dataDictionariesExpandables = new Dictionary<object, bool>();
+        Dictionary<object, bool> expandedStates = new Dictionary<object, bool>();
 
         protected override void OnSelectionChanged(EventArgs e)
         {
@@ -1094,10 +1094,10 @@ namespace OverSite
                 {
                     // Repeat events for the same item object are dropped, so the form hears each
                     // change once. A null current item is always reported.
-                    if (!ReferenceEquals(data, this.previousNonSelectedRow))
+                    if (!ReferenceEquals(data, this.lastReportedItem))
                     {
-                        previousNonSelectedRow = data;
-                        this.DataSourceCommandSelectionChanged(data);
+                        lastReportedItem = data;
+                        this.ReportSelectedItem(data);
                     }
                 }
                 else
@@ -1116,9 +1116,9 @@ namespace OverSite
 
         internal event EventHandler<ItemEventArgs> SelectedItemChanged;
 
-        private GridItem previousNonSelectedRow;
+        private GridItem lastReportedItem;
         
-        void DataSourceCommandSelectionChanged(GridItem e) => this.RaiseSelectedItemChanged(new ItemEventArgs(e));
+        void ReportSelectedItem(GridItem e) => this.RaiseSelectedItemChanged(new ItemEventArgs(e));
         
         internal void RaiseSelectedItemChanged(ItemEventArgs e) => this.SelectedItemChanged?.Invoke(this, e);
     }
