@@ -35,7 +35,7 @@ namespace OverSite
         }; // unrestored
 
         // control variables
-        private bool _autoScroll = true;
+        private bool _nowBeforeSliderMode = true;
         private DateTime _start = DateTime.Now.AddDays(-4).Date;
         private DateTime _end = DateTime.Now;
 
@@ -403,11 +403,11 @@ namespace OverSite
             {
                 // The Now state is remembered on entering slider mode and restored on leaving it,
                 // because slider mode forces Now off.
-                _autoScroll = checkBoxCurrentEnd.Checked;
+                _nowBeforeSliderMode = checkBoxCurrentEnd.Checked;
                 checkBoxCurrentEnd.Checked = false;
             }
             else
-                checkBoxCurrentEnd.Checked = _autoScroll;
+                checkBoxCurrentEnd.Checked = _nowBeforeSliderMode;
 
             // The day count, Now and legend controls are locked in slider mode because each of
             // them triggers a rebuild that would discard the zoomed view.
@@ -502,8 +502,8 @@ namespace OverSite
                             // chartEnd is the last second of the final charted day, capped at now.
                             // Still-open events are then clipped to it rather than drawn into the
                             // future.
-                            var chartStart = _end.Date;
-                            var chartEnd = chartStart.AddDays( 1 ).AddSeconds( -1 );
+                            var lastDay = _end.Date;
+                            var chartEnd = lastDay.AddDays( 1 ).AddSeconds( -1 );
 
                             if( chartEnd > DateTime.Now )
                                 chartEnd = DateTime.Now;
