@@ -123,7 +123,7 @@ namespace Notifications
         /// </summary>
         internal void AddSite(Page site)
         {
-            site.m_enclosingCheckListAndEvents = this;
+            site.m_enclosingPageSet = this;
             this.Pages.Add(site);
         }
     }

@@ -36,12 +36,12 @@ namespace Notifications
         /// </summary>
         internal DateTime Updated = DateTime.MinValue;
 
-        internal PageSet m_enclosingCheckListAndEvents;
+        internal PageSet m_enclosingPageSet;
 
         /// <summary>
         /// The site whose page set holds this page.
         /// </summary>
-        internal SiteNode Site => this.m_enclosingCheckListAndEvents?.CurrentSpec;
+        internal SiteNode Site => this.m_enclosingPageSet?.CurrentSpec;
 
         internal Page(string spec)
         {
