@@ -712,7 +712,7 @@ namespace Alerts.Actions
                     }
                     else if (fieldName == SPEC_MEMBER_NAME_Password)
                     {
-                        // The password is read through Decrypt and written through EncryptNotify.
+                        // The password is read through Decrypt and written through Encrypt.
                         // The two must stay a matching pair.
                         Password = EnumFormatter.Decrypt(fieldValue);
                     }
