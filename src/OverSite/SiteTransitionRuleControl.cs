@@ -56,11 +56,10 @@ namespace OverSite
 
         private void InitEmailRecipientList()
         {
-            AllItemsCheckBox itemsCheckBoxEmail = this.chkSelectAllEmailRecipients;
-            itemsCheckBoxEmail.CountHandler = new AllItemsCheckBox.DetailsRequestedHandler(this.GetEmailRecipientCount);
-            itemsCheckBoxEmail.CheckedCountHandler = new AllItemsCheckBox.ActionRequestedHandler(this.GetCheckedEmailRecipientCount);
-            itemsCheckBoxEmail.ResetHandler = new AllItemsCheckBox.ResetRequestedHandler(this.InitEmailRecipientList);
-            itemsCheckBoxEmail.ToolTipText = StringTable.SelectAllToolTip();
+            this.chkSelectAllEmailRecipients.CountHandler = new AllItemsCheckBox.DetailsRequestedHandler(this.GetEmailRecipientCount);
+            this.chkSelectAllEmailRecipients.CheckedCountHandler = new AllItemsCheckBox.ActionRequestedHandler(this.GetCheckedEmailRecipientCount);
+            this.chkSelectAllEmailRecipients.ResetHandler = new AllItemsCheckBox.ResetRequestedHandler(this.InitEmailRecipientList);
+            this.chkSelectAllEmailRecipients.ToolTipText = StringTable.SelectAllToolTip();
             this.chkSelectAllEmailRecipients.UpdateView(false);
         }
 
@@ -99,19 +98,19 @@ namespace OverSite
 
         internal bool ValidateRules()
         {
-            bool flag = true;
-            TransitionRuleSettings offlineSettings = this.GetStateActionControls();
-            if (!offlineSettings.SoundAction.IsValid())
+            bool valid = true;
+            TransitionRuleSettings settings = this.GetStateActionControls();
+            if (!settings.SoundAction.IsValid())
             {
                 Dialogs.ShowMessage(this, StringTable.NotifyCsvFileError(), this.txtSoundFile, StringTable.CachedString10(), false);
-                flag = false;
+                valid = false;
             }
-            else if (offlineSettings.EmailAction != null && !offlineSettings.EmailAction.IsValid())
+            else if (settings.EmailAction != null && !settings.EmailAction.IsValid())
             {
                 Dialogs.ShowMessage(this, StringTable.EmailServerSettingsError(), this.btnEmailSettings, StringTable.CachedString10(), false);
-                flag = false;
+                valid = false;
             }
-            return flag;
+            return valid;
         }
 
         /// <summary>
@@ -398,9 +397,9 @@ namespace OverSite
                     // The busy indicator covers the validation call, which may take a while.
                     BusyIndicator uiHelper = new BusyIndicator(this.FindForm(), false);
                     string reason;
-                    bool flag = this.emailAction.TrySendTest(selectedItem.Address, out reason);
+                    bool sent = this.emailAction.TrySendTest(selectedItem.Address, out reason);
                     uiHelper.Stop();
-                    if (flag)
+                    if (sent)
                         Dialogs.ShowMessage(this, StringTable.RecipientValidStart() + selectedItem.Address + StringTable.CachedString100(), null, StringTable.ResultSuccessTitle(), false, false);
                     else
                         Dialogs.ShowMessage(this, StringTable.RecipientFailStart() + Environment.NewLine + StringTable.RecipientFailEnd() + reason, null, StringTable.CachedString10(), false);
