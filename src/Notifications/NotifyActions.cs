@@ -634,8 +634,6 @@ namespace Alerts.Actions
         internal string Password = string.Empty;
         internal List<Recipient> Recipients = new List<Recipient>();
 
-        // access properties
-        
         internal string JoinRecipients()
         {
             string s = string.Empty;
